@@ -1,0 +1,803 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Windows;
+using System.Xml;
+using System.Xml.Serialization;
+using System.Text;
+using System.Security.Cryptography;
+
+namespace Microsoft.TownHall.ServiceClient
+{
+    public class THServiceClient
+    {
+
+        public const string BASE_URL = "http://townhall.example";
+
+        #region VARIABLES
+
+        #region SIGN IN VARIABLES
+        System.Net.CookieContainer cookieContainer = null;
+        public event SignInEventHandler SignInCompleted;	//Subscribe to this event to be notified when signin has completed
+        #endregion
+
+        #region REGISTER
+        public event RegistrationEventHandler RegistrationCompleted;
+        #endregion
+
+        #region POST QUESTION
+        public event QuestionPostedEventHandler QuestionPosted;
+        #endregion
+
+        #region CATEGORY VARIABLES
+        public event CategoriesDownloadedEventHandler CategoriesDownloaded;
+        #endregion
+
+        #region TOPIC VARIABLES
+        public event TopicsDownloadedEventHandler TopicsDownloaded;
+        #endregion
+
+        #region TAGS VARIABLES
+        public event TagsDownloadedEventHandler TagsDownloaded;
+        #endregion
+        #region QUESTION VARIABLES
+        public event QuestionsDownloadedEventHandler QuestionsDownloaded;
+        #endregion
+        #region USER VARIABLES
+        public event UsersDownloadedEventHandler UsersDownloaded;
+        #endregion
+
+        #endregion
+
+
+
+        #region GetMoreItems
+
+        /// <summary>
+        /// Gets the entries of the "more" menu
+        /// </summary>
+        public  MoreItemList GetMoreItems()
+        {
+            MoreItemList db = new MoreItemList();
+            MoreItem dbTest1 = new MoreItem("images\\icons\\Users.png", "Users", "");
+            MoreItem dbTest2 = new MoreItem("images\\icons\\tags.png", "Tags", "");
+            MoreItem dbTest3 = new MoreItem("images\\icons\\help.png", "Help", "");
+            MoreItem dbTest4 = new MoreItem("images\\icons\\terms.png", "Terms", "");
+            MoreItem dbTest5 = new MoreItem("images\\icons\\share.png", "Share This App", "");
+
+
+            db.Add(dbTest1);
+            db.Add(dbTest2);
+            db.Add(dbTest3);
+            db.Add(dbTest4);
+            db.Add(dbTest5);
+
+            return (db);
+        }
+        #endregion
+
+        #region Categories
+
+        #region GET CATEGORIES
+
+        /// <summary>
+        /// Gets all categories server returns them pre-sorted
+        /// </summary>
+        public void GetCategories()
+        {
+            CategoryList db = new CategoryList();
+
+            string url = "http://townhall.example/categories/all?format=xml";
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(url));
+            request.BeginGetResponse(new AsyncCallback(DownloadCategoryListCompleted), request);
+        }
+
+
+        #endregion GET CATEGORIES
+        #endregion CATEGORIES
+
+
+
+
+        #region SIGNIN
+
+
+        /// <summary>
+        /// Sign a user in. Once signed in the sessionid cookie is placed in the cookiejar.
+        /// the client object can be recreated with the existing cookie jar from a property bag
+        /// for later use.
+        /// </summary>
+        /// <param name="username"></param>
+        /// <param name="password"></param>
+        public void Login(string username, string password)
+        {
+
+            string uriString = string.Format("{0}/account/authenticate?format=xml", BASE_URL);
+            UriBuilder builder = new UriBuilder(uriString);
+            Uri address = builder.Uri;
+
+            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(address);
+            request.CookieContainer = new System.Net.CookieContainer();
+            request.Method = "POST";
+            request.ContentType = "application/x-www-form-urlencoded; charset=utf-8";
+
+            request.BeginGetRequestStream(
+                delegate(IAsyncResult asyncResult)
+                {
+                    try
+                    {
+                        HttpWebRequest req = asyncResult.AsyncState as HttpWebRequest;
+                        Stream requestStream = req.EndGetRequestStream(asyncResult);
+                        string formContent = string.Format("username={0}&Password={1}", username, password);
+                        byte[] bytes = Encoding.UTF8.GetBytes(formContent);
+
+                        requestStream.Write(bytes, 0, bytes.Length);
+                        requestStream.Close();
+
+                        request.BeginGetResponse(
+                            delegate(IAsyncResult asyncResult2)
+                            {
+
+                                try
+                                {
+                                    HttpWebResponse resp = (HttpWebResponse)request.EndGetResponse(asyncResult2);
+
+                                    using (StreamReader streamReader = new StreamReader(resp.GetResponseStream()))
+                                    {
+                                        string responseString = streamReader.ReadToEnd();
+                                        bool success = responseString.ToLower().Contains("<success>true</success>");
+
+                                        string UserStatus = "";
+                                        User ThisUser = new User();
+                                        if (responseString.Contains("UserInfo"))
+                                        {
+                                            int testIndex = responseString.IndexOf("<UserInfo>") + 10;
+                                            int testLength = responseString.IndexOf("</UserInfo>") - testIndex;
+                                            UserStatus = responseString.Substring(testIndex, testLength);
+
+                                            ThisUser.UserID = int.Parse(UserStatus.Split(new[] { "||" }, StringSplitOptions.RemoveEmptyEntries)[0]);
+                                            ThisUser.Avatar = UserStatus.Split(new[] { "||" }, StringSplitOptions.RemoveEmptyEntries)[1];
+                                            ThisUser.CitizenType = UserStatus.Split(new[] { "||" }, StringSplitOptions.RemoveEmptyEntries)[2];
+                                        }
+                                        cookieContainer = new System.Net.CookieContainer();
+                                        cookieContainer.Add(new Uri(BASE_URL), resp.Cookies);
+
+                                        if (SignInCompleted != null)
+                                            SignInCompleted(this, new SignInCompletedEventArgs(success, "") { UserAccount = ThisUser });
+
+                                    }
+                                }
+                                catch (Exception)
+                                {
+
+                                }
+                            }
+                            , request);
+
+                    }
+                    catch (Exception)
+                    {
+
+                    }
+                }
+            , request);
+        }
+
+        #endregion SIGNIN
+
+
+        #region REGISTER
+
+
+        public void Register(User usr, string NewPassword, string ConfirmPassword)
+        {
+
+            string Type = usr.IsUnder13 ? "child" : "adult";
+            string uriString = string.Format("{0}/account/register-{1}/post?format=xml", BASE_URL, Type);
+            UriBuilder builder = new UriBuilder(uriString);
+            Uri address = builder.Uri;
+
+            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(address);
+            request.CookieContainer = new System.Net.CookieContainer();
+            request.Method = "POST";
+            request.ContentType = "application/x-www-form-urlencoded; charset=utf-8";
+            
+            request.BeginGetRequestStream(
+                delegate(IAsyncResult asyncResult)
+                {
+                    try
+                    {
+                        HttpWebRequest req = asyncResult.AsyncState as HttpWebRequest;
+                        Stream requestStream = req.EndGetRequestStream(asyncResult);
+                        string formContent = "";
+                        if (usr.IsUnder13)
+                        {
+                            formContent = string.Format("InfoAboutSelf=true&BeNice=true&NoBadWords=true&ParentEmail={0}&Email={0}&Username={1}&NewPassword={2}&ConfirmPassword={3}&PasswordQuestion=&PasswordAnswer=&PostalCode=&Zone=&avatar={4}&TermsOfUse=true&CitizenType={5}", usr.Email, usr.DisplayName, NewPassword, ConfirmPassword, usr.Avatar, usr.CitizenType);
+                        }
+                        else
+                        {
+                            formContent = string.Format("Email={0}&Username={1}&NewPassword={2}&ConfirmPassword={3}&PasswordQuestion=&PasswordAnswer=&PostalCode=&Zone=&avatar={4}&TermsOfUse=true&CitizenType={5}", usr.Email, usr.DisplayName, NewPassword, ConfirmPassword, usr.Avatar, usr.CitizenType);
+                        }
+
+                        byte[] bytes = Encoding.UTF8.GetBytes(formContent);
+
+                        requestStream.Write(bytes, 0, bytes.Length);
+                        requestStream.Close();
+
+                        request.BeginGetResponse(
+                            delegate(IAsyncResult asyncResult2)
+                            {
+
+                                try
+                                {
+                                    HttpWebResponse resp = (HttpWebResponse)request.EndGetResponse(asyncResult2);
+
+                                    using (StreamReader streamReader = new StreamReader(resp.GetResponseStream()))
+                                    {
+                                        string responseString = streamReader.ReadToEnd();
+
+                                        User ThisUser = new User();
+                                        if (responseString.Contains("UserID"))
+                                        {
+                                            int testIndex = responseString.IndexOf("<UserID>") + 8;
+                                            int testLength = responseString.IndexOf("</UserID>") - testIndex;
+                                            ThisUser.UserID = int.Parse(responseString.Substring(testIndex, testLength));
+
+                                            testIndex = responseString.IndexOf("<Avatar>") + 8;
+                                            testLength = responseString.IndexOf("</Avatar>") - testIndex;
+                                            ThisUser.Avatar = responseString.Substring(testIndex, testLength);
+
+                                            testIndex = responseString.IndexOf("<CitizenType>") + 13;
+                                            testLength = responseString.IndexOf("</CitizenType>") - testIndex;
+                                            ThisUser.CitizenType = responseString.Substring(testIndex, testLength);
+
+                                            testIndex = responseString.IndexOf("<DisplayName>") + 13;
+                                            testLength = responseString.IndexOf("</DisplayName>") - testIndex;
+                                            ThisUser.DisplayName = responseString.Substring(testIndex, testLength);
+
+
+
+                                        }
+                                        cookieContainer = new System.Net.CookieContainer();
+                                        cookieContainer.Add(new Uri(BASE_URL), resp.Cookies);
+
+                                        if (RegistrationCompleted != null)
+                                            RegistrationCompleted(this, new RegistrationCompletedEventArgs(ThisUser));
+
+                                    }
+                                }
+                                catch (Exception)
+                                {
+
+                                }
+                            }
+                            , request);
+
+                    }
+                    catch (Exception)
+                    {
+
+                    }
+                }
+            , request);
+        }
+
+        #endregion REGISTER
+
+
+        #region POST QUESTION
+
+        public void PostQuestion(string category, string body, string tagsCSV)
+        {
+            string uriString = string.Format("{0}/questions/in/{1}/create/post?format=xml", BASE_URL, category);
+            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new Uri(uriString));
+
+            if (cookieContainer == null)
+            {
+                request.CookieContainer = new System.Net.CookieContainer();
+            }
+            else
+            {
+                request.CookieContainer = cookieContainer;
+            }
+            request.ContentType = "application/x-www-form-urlencoded; charset=utf-8";
+            request.Method = "POST";
+            try
+            {
+                request.UserAgent = "Mozilla/5.0 (Macintosh; U; Intel Mac OS X 10.6; en-US; rv:1.9.2.3) Gecko/20100401 Firefox/3.6.3";
+                request.BeginGetRequestStream(new AsyncCallback(PostQuestionStreamCallback), request);
+            } catch (System.Net.WebException) {
+
+            }
+        }
+
+        private void PostQuestionStreamCallback(IAsyncResult asynchronousResult)
+        {
+            HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
+            using (Stream stream = request.EndGetRequestStream(asynchronousResult))
+            {
+
+
+                string body = "sadsad";
+                string tags = "this,that";
+                string categorySlug = "orbiter-missions";
+
+
+                string content = string.Format(
+                    "Body={0}&TagsCommaSeparated={1}&CategorySlug={2}",
+                    body,
+                    tags,
+                    categorySlug);
+
+                byte[] bytes = Encoding.UTF8.GetBytes(content);
+                stream.Write(bytes, 0, bytes.Length);
+            }
+
+
+            request.BeginGetResponse(new AsyncCallback(PostQuestionCompleted), request);
+        }
+
+        private void PostQuestionCompleted(IAsyncResult asynchronousResult)
+        {
+
+
+            try
+            {
+                HttpWebRequest req = (HttpWebRequest)asynchronousResult.AsyncState;
+                HttpWebResponse resp = (HttpWebResponse)req.EndGetResponse(asynchronousResult);
+
+                using (StreamReader streamReader = new StreamReader(resp.GetResponseStream()))
+                {
+
+                    string xmlizedString = streamReader.ReadToEnd();
+
+                    object obj = DeserializeCategoryList(xmlizedString);
+
+                    Nugget nugList = (Nugget)obj;
+
+                    cookieContainer = new System.Net.CookieContainer();
+                    cookieContainer.Add(new Uri(BASE_URL), resp.Cookies);
+
+                    if (QuestionPosted != null)
+                        QuestionPosted(this, new QuestionPostedEventArgs(nugList, DateTime.UtcNow));
+
+                  }
+                }
+
+            catch (Exception)
+            {
+
+
+
+            }
+
+        }
+
+        #endregion POST QUESTION
+
+
+
+        #region Retrieval
+
+
+        #region Categories
+        private void DownloadCategoryListCompleted(IAsyncResult asynchronousResult)
+        {
+            try
+            {
+                HttpWebRequest req = (HttpWebRequest)asynchronousResult.AsyncState;
+                HttpWebResponse response = (HttpWebResponse)req.EndGetResponse(asynchronousResult);
+    
+                using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
+                {
+
+                    string xmlizedString = streamReader.ReadToEnd();
+                    object obj = DeserializeCategoryList(xmlizedString);
+
+                    CategoryList catList = (CategoryList)obj;
+
+                    if (CategoriesDownloaded != null)
+                        CategoriesDownloaded(this, new CategoriesDownloadedEventArgs(catList, DateTime.UtcNow));
+                }
+            }
+            catch (Exception ex)
+            {
+
+                 System.Console.WriteLine(ex.Message);
+            }
+        }
+
+        #endregion
+
+            #region Topics
+        /// <summary>
+        /// Get all the Topics for a category by category slug
+        /// </summary>
+        /// <param name="categorySlug"></param>
+        public void GetTopicsForCategory(string categorySlug)
+        {
+            string url = "http://townhall.example/topics/in/"+categorySlug+"?format=xml";
+            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new Uri(url));
+            request.BeginGetResponse(new AsyncCallback(DownloadTopicListCompleted), request);
+        }
+        private void DownloadTopicListCompleted(IAsyncResult asynchronousResult)
+        {
+            HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
+            HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
+
+            using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
+            {
+
+                string xmlizedString = streamReader.ReadToEnd();
+                object obj = DeserializeTopicList(xmlizedString);
+
+                TopicList topList = (TopicList)obj;
+
+                if (TopicsDownloaded != null)
+                    TopicsDownloaded(this, new TopicsDownloadedEventArgs(topList, DateTime.UtcNow));
+            }
+        }
+
+        #endregion Topics
+
+            #region GetTags
+
+        /// <summary>
+        /// Get this months top tags.
+        /// </summary>
+        public  void GetTags()
+        {
+            CategoryList db = new CategoryList();
+
+            string url = "http://townhall.example/tags/top/?format=xml";
+            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new Uri(url));
+            request.BeginGetResponse(new AsyncCallback(DownloadTagListCompleted), request);
+        }
+
+        private void DownloadTagListCompleted(IAsyncResult asynchronousResult)
+        {
+            HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
+            HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
+
+            using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
+            {
+
+                string xmlizedString = streamReader.ReadToEnd();
+                object obj = DeserializeTagList(xmlizedString);
+
+                TagList tagList = (TagList)obj;
+
+                if (TagsDownloaded != null)
+                    TagsDownloaded(this, new TagsDownloadedEventArgs(tagList, DateTime.UtcNow));
+            }
+        }
+
+        #endregion GetTags
+
+
+        #region NUGGETS
+        /// <summary>
+        /// Get the Nuggets from a specific topic
+        /// </summary>
+        /// <param name="topicSlug"></param>
+        /// <param name="pageNumber"></param>
+        /// <param name="pageSize"></param>
+        public  void GetQuestionsForTopic(string topicSlug, int pageNumber, int pageSize)
+        {
+            NuggetList db = new NuggetList();
+
+            string url = "http://townhall.example/questions/in/" + topicSlug + "/page/" + pageNumber.ToString() + "?format=xml";
+            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new Uri(url));
+            request.BeginGetResponse(new AsyncCallback(DownloadQuestionListCompleted), request);
+        }
+        private void DownloadQuestionListCompleted(IAsyncResult asynchronousResult)
+        {
+            HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
+            HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
+
+            using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
+            {
+
+                string xmlizedString = streamReader.ReadToEnd();
+                object obj = DeserializeNuggetList(xmlizedString);
+
+                NuggetList nugList = (NuggetList)obj;
+
+                if (QuestionsDownloaded != null)
+                    QuestionsDownloaded(this, new QuestionsDownloadedEventArgs(nugList, DateTime.UtcNow));
+            }
+        }
+
+        /// <summary>
+        /// Get the Nuggets tagged with a specific tag
+        /// </summary>
+        /// <param name="tagSlug"></param>
+        /// <param name="pageNumber"></param>
+        /// <param name="pageSize"></param>
+        public void GetQuestionsForTag(string tagSlug, int pageNumber, int pageSize)
+        {
+            NuggetList db = new NuggetList();
+
+            string url = "http://townhall.example/questions/tagged/" + tagSlug + "/?format=xml";
+            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new Uri(url));
+            request.BeginGetResponse(new AsyncCallback(DownloadTagQuestionListCompleted), request);
+        }
+        private void DownloadTagQuestionListCompleted(IAsyncResult asynchronousResult)
+        {
+            HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
+            HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
+
+            using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
+            {
+
+                string xmlizedString = streamReader.ReadToEnd();
+                object obj = DeserializeNuggetList(xmlizedString);
+
+                NuggetList nugList = (NuggetList)obj;
+
+                if (QuestionsDownloaded != null)
+                    QuestionsDownloaded(this, new QuestionsDownloadedEventArgs(nugList, DateTime.UtcNow));
+            }
+        }
+
+
+        #endregion GET NUGGETS
+
+
+        #region GetUsers
+
+        /// <summary>
+        /// Gets the users
+        /// </summary>
+        public void GetUsers()
+        {
+            CategoryList db = new CategoryList();
+
+            string url = "http://townhall.example/users/?format=xml";
+            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new Uri(url));
+            request.BeginGetResponse(new AsyncCallback(DownloadUserListCompleted), request);
+        }
+
+        private void DownloadUserListCompleted(IAsyncResult asynchronousResult)
+        {
+            HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
+            HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
+
+            using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
+            {
+
+                string xmlizedString = streamReader.ReadToEnd();
+                object obj = DeserializeUserList(xmlizedString);
+
+                UserList userList = (UserList)obj;
+
+                if (UsersDownloaded != null)
+                    UsersDownloaded(this, new UsersDownloadedEventArgs(userList, DateTime.UtcNow));
+            }
+        }
+
+        #endregion GetUsers
+
+
+
+
+        #endregion RETRIEVAL
+
+        #region serialization helpers
+
+        /// <summary>
+        /// Deserializes an xml string into CategoryList object
+        /// </summary>
+        /// <param name="pXmlizedString"></param>
+        /// <returns></returns>
+        public CategoryList DeserializeCategoryList(string pXmlizedString)
+        {
+            try
+            {
+                //conversion from string to bytes
+                Byte[] byteStr = StringToUTF8ByteArray(pXmlizedString);
+                XmlSerializer xs = new XmlSerializer(typeof(CategoryList));
+
+                //Memory stream for Xml Deserialization
+                MemoryStream memoryStream = new MemoryStream(byteStr);
+
+
+                XmlWriterSettings settings = new XmlWriterSettings();
+                settings.Encoding = Encoding.UTF8;
+
+                //Create xmWriter using XmlWriterSettings
+                XmlWriter xmlWriter = XmlWriter.Create(memoryStream, settings);
+
+                //Deserialize from memory stream
+                object obj = xs.Deserialize(memoryStream);
+
+                return (CategoryList)obj;
+            }
+            catch (Exception genEx)
+            {
+
+                Console.WriteLine(genEx.Message);
+                return null;
+            }
+
+        }
+        public TopicList DeserializeTopicList(string pXmlizedString)
+        {
+            try
+            {
+                //conversion from string to bytes
+                Byte[] byteStr = StringToUTF8ByteArray(pXmlizedString);
+                XmlSerializer xs = new XmlSerializer(typeof(TopicList));
+
+                //Memory stream for Xml Deserialization
+                MemoryStream memoryStream = new MemoryStream(byteStr);
+
+
+                XmlWriterSettings settings = new XmlWriterSettings();
+                settings.Encoding = Encoding.UTF8;
+
+                //Create xmWriter using XmlWriterSettings
+                XmlWriter xmlWriter = XmlWriter.Create(memoryStream, settings);
+
+                //Deserialize from memory stream
+                object obj = xs.Deserialize(memoryStream);
+
+                return (TopicList)obj;
+            }
+            catch (Exception genEx)
+            {
+
+                Console.WriteLine(genEx.Message);
+                return null;
+            }
+
+        }
+
+        public TagList DeserializeTagList(string pXmlizedString)
+        {
+            try
+            {
+                //conversion from string to bytes
+                Byte[] byteStr = StringToUTF8ByteArray(pXmlizedString);
+                XmlSerializer xs = new XmlSerializer(typeof(TagList));
+
+                //Memory stream for Xml Deserialization
+                MemoryStream memoryStream = new MemoryStream(byteStr);
+
+
+                XmlWriterSettings settings = new XmlWriterSettings();
+                settings.Encoding = Encoding.UTF8;
+
+                //Create xmWriter using XmlWriterSettings
+                XmlWriter xmlWriter = XmlWriter.Create(memoryStream, settings);
+
+                //Deserialize from memory stream
+                object obj = xs.Deserialize(memoryStream);
+
+                return (TagList)obj;
+            }
+            catch (Exception genEx)
+            {
+
+                Console.WriteLine(genEx.Message);
+                return null;
+            }
+        }
+
+        public NuggetList DeserializeNuggetList(string pXmlizedString)
+        {
+            try
+            {
+                //conversion from string to bytes
+                Byte[] byteStr = StringToUTF8ByteArray(pXmlizedString);
+                XmlSerializer xs = new XmlSerializer(typeof(NuggetList));
+
+                //Memory stream for Xml Deserialization
+                MemoryStream memoryStream = new MemoryStream(byteStr);
+
+
+                XmlWriterSettings settings = new XmlWriterSettings();
+                settings.Encoding = Encoding.UTF8;
+
+                //Create xmWriter using XmlWriterSettings
+                XmlWriter xmlWriter = XmlWriter.Create(memoryStream, settings);
+
+                //Deserialize from memory stream
+                object obj = xs.Deserialize(memoryStream);
+
+                return (NuggetList)obj;
+            }
+            catch (Exception genEx)
+            {
+
+                Console.WriteLine(genEx.Message);
+                return null;
+            }
+        }
+        public UserList DeserializeUserList(string pXmlizedString)
+        {
+            try
+            {
+                //conversion from string to bytes
+                Byte[] byteStr = StringToUTF8ByteArray(pXmlizedString);
+                XmlSerializer xs = new XmlSerializer(typeof(UserList));
+
+                //Memory stream for Xml Deserialization
+                MemoryStream memoryStream = new MemoryStream(byteStr);
+
+
+                XmlWriterSettings settings = new XmlWriterSettings();
+                settings.Encoding = Encoding.UTF8;
+
+                //Create xmWriter using XmlWriterSettings
+                XmlWriter xmlWriter = XmlWriter.Create(memoryStream, settings);
+
+                //Deserialize from memory stream
+                object obj = xs.Deserialize(memoryStream);
+
+                return (UserList)obj;
+            }
+            catch (Exception genEx)
+            {
+
+                Console.WriteLine(genEx.Message);
+                return null;
+            }
+
+        }
+        public User DeserializeUser(string pXmlizedString)
+        {
+            try
+            {
+                //conversion from string to bytes
+                Byte[] byteStr = StringToUTF8ByteArray(pXmlizedString);
+                XmlSerializer xs = new XmlSerializer(typeof(User));
+
+                //Memory stream for Xml Deserialization
+                MemoryStream memoryStream = new MemoryStream(byteStr);
+
+
+                XmlWriterSettings settings = new XmlWriterSettings();
+                settings.Encoding = Encoding.UTF8;
+
+                //Create xmWriter using XmlWriterSettings
+                XmlWriter xmlWriter = XmlWriter.Create(memoryStream, settings);
+
+                //Deserialize from memory stream
+                object obj = xs.Deserialize(memoryStream);
+
+                return (User)obj;
+            }
+            catch (Exception genEx)
+            {
+
+                Console.WriteLine(genEx.Message);
+                return null;
+            }
+
+        }
+
+
+
+        private string UTF8ByteArrayToString(Byte[] characters)
+        {
+
+            UTF8Encoding encoding = new UTF8Encoding();
+            string constructedString = encoding.GetString(characters, 0, characters.Length);
+
+            return (constructedString);
+        }
+
+        public Byte[] StringToUTF8ByteArray(string pXmlString)
+        {
+            UTF8Encoding encoding = new UTF8Encoding();
+            Byte[] byteArray = encoding.GetBytes(pXmlString);
+
+            return byteArray;
+        }
+
+
+        #endregion Serializers
+    }
+}
