@@ -1,4 +1,6 @@
 namespace LORVAVEX.JalraNix.DallasService {
+    using Microsoft.Dallas.Services;
+    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="DallasService.IDallasService")]
     public interface IDallasService {

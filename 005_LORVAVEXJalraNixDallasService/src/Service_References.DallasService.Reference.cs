@@ -1,4 +1,5 @@
 namespace LORVAVEX.JalraNix.DallasService {
+    using Microsoft.Dallas.Services;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
