@@ -28,6 +28,9 @@ namespace Microsoft.TownHall.ServiceClient
 
         #region POST QUESTION
         public event QuestionPostedEventHandler QuestionPosted;
+        string pendingCategory = "";
+        string pendingBody = "";
+        string pendingTags = "";
         #endregion
 
         #region CATEGORY VARIABLES
@@ -291,6 +294,9 @@ namespace Microsoft.TownHall.ServiceClient
         public void PostQuestion(string category, string body, string tagsCSV)
         {
             string uriString = string.Format("{0}/questions/in/{1}/create/post?format=xml", BASE_URL, category);
+            pendingCategory = category;
+            pendingBody = body;
+            pendingTags = tagsCSV;
             HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new Uri(uriString));
 
             if (cookieContainer == null)
@@ -319,9 +325,9 @@ namespace Microsoft.TownHall.ServiceClient
             {
 
 
-                string body = "sadsad";
-                string tags = "this,that";
-                string categorySlug = "orbiter-missions";
+                string body = pendingBody;
+                string tags = pendingTags;
+                string categorySlug = pendingCategory;
 
 
                 string content = string.Format(
@@ -352,7 +358,7 @@ namespace Microsoft.TownHall.ServiceClient
 
                     string xmlizedString = streamReader.ReadToEnd();
 
-                    object obj = DeserializeCategoryList(xmlizedString);
+                    object obj = new XmlSerializer(typeof(Nugget)).Deserialize(new StringReader(xmlizedString));
 
                     Nugget nugList = (Nugget)obj;
 

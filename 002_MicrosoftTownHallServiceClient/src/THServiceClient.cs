@@ -269,7 +269,7 @@ namespace Microsoft.TownHall.ServiceClient
                 using (StreamReader streamReader1 = new StreamReader(response.GetResponseStream()))
                 {
                     string result = streamReader1.ReadToEnd();
-                    object o = DeserializeCategoryList(result);
+                    object o = new XmlSerializer(typeof(Nugget)).Deserialize(new StringReader(result));
                     Nugget n = (Nugget)o;
                     cookieContainer = new CookieContainer();
                     cookieContainer.Add(new Uri(BASE_URL), response.Cookies);
