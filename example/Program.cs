@@ -3,8 +3,14 @@ extern alias V1;
 extern alias V2;
 
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Threading;
+using CraterCity.Service.Components.DataContract;
+using LORVAVEX.JalraNix.DallasService;
+using LORVAVEX.JalraNix.TaskService;
+using Microsoft.Dallas.Services;
+using MivaRa.Client.Model;
 
 namespace Example
 {
@@ -14,6 +20,42 @@ namespace Example
         {
             ShowQuestionsSite("001", new V1::Microsoft.TownHall.ServiceClient.THServiceClient());
             ShowQuestionsSite("002", new V2::Microsoft.TownHall.ServiceClient.THServiceClient());
+            ShowMarsServices();
+        }
+
+        /// <summary>
+        /// Builds each client with no arguments, as a Silverlight caller does (the endpoints come from
+        /// App.config), and prints the next mapping task, the images of its region, one tile's extent
+        /// and a saved crater task.
+        /// </summary>
+        static void ShowMarsServices()
+        {
+            TaskServiceClient tasks = new TaskServiceClient();
+            MarsMappingTask task = Await(tasks, "GetNextMappingTaskCompleted", () => tasks.GetNextMappingTaskAsync((int)MarsRegion.VallesMarineris, 800, 600, "256")).Result;
+            Console.WriteLine("Next mapping task: {0} {1} at {2}, latitude {3} to {4}, longitude {5} to {6}, {7} images",
+                task.BackgroundAssets.InstrumentType, task.BackgroundAssets.MarsRegion, task.BackgroundAssets.Resolution,
+                task.BackgroundAssets.LatitudeMin, task.BackgroundAssets.LatitudeMax, task.BackgroundAssets.LongitudeMin, task.BackgroundAssets.LongitudeMax,
+                task.ImageMetadataList.Count);
+
+            DallasServiceClient dallas = new DallasServiceClient();
+            List<OrbiterImageMetadataItem> images = Await(dallas, "GetImageMetadataItemsCompleted",
+                () => dallas.GetImageMetadataItemsAsync(null, "VallesMarineris", null, null, null, null, null, null)).Result;
+            foreach (OrbiterImageMetadataItem image in images)
+            {
+                Console.WriteLine("  image {0} ({1}): {2} tiles by {3}, {4}", image.ImageId, (InstrumentType)image.InstrumentId, image.MaxTileX + 1, image.MaxTileY + 1, image.Description);
+            }
+
+            Metadata first = task.ImageMetadataList[0];
+            OrbiterImageTileMetadataItem tile = Await(dallas, "GetImageTileMetadataItemsCompleted",
+                () => dallas.GetImageTileMetadataItemsAsync(null, null, null, first.ImageId, 1, 0)).Result[0];
+            Console.WriteLine("  tile 1,0 of {0}: latitude {1} to {2}, longitude {3} to {4}", first.ImageId, tile.LatitudeMin, tile.LatitudeMax, tile.LongitudeMin, tile.LongitudeMax);
+
+            List<CircularCraterDefinition> craters = new List<CircularCraterDefinition> { new CircularCraterDefinition { OffsetCenterX = 120, OffsetCenterY = 80, Diameter = 14 } };
+            TaskData saved = Await(tasks, "SaveCraterTaskDataCompleted", () => tasks.SaveCraterTaskDataAsync(1, task.ImageMetadataList, craters)).Result;
+            Console.WriteLine("Saved crater task: {0} tasks, badge level {1}, {2} tasks to the next badge, reputation {3}",
+                saved.TaskCount, saved.BadgeLevel, saved.TasksForNextBadge, saved.ReputationScore);
+            tasks.CloseAsync();
+            dallas.CloseAsync();
         }
 
         /// <summary>Signs in, lists the categories, posts a question and lists the questions of its category.</summary>
