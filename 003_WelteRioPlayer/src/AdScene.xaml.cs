@@ -1,4 +1,3 @@
-using Microsoft.Phone.Controls;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
+using System.Windows.Media;
 using WelteRio.Player.Platform;
+using WelteRio.Player.Platform.DeepZoom;
 
 
 namespace WelteRio.Player.Model

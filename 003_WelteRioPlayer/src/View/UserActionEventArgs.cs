@@ -1,4 +1,3 @@
-using WelteRio.Player.Bll;
 using System.Windows;
 
 namespace WelteRio.Player.View
