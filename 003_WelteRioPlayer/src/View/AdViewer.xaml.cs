@@ -8,8 +8,8 @@ using WelteRio.Player.Platform;
 namespace WelteRio.Player.View
 {
     /// <summary>
-    /// The root visual of the player: the ad image with its history, home, up and zoom buttons, and
-    /// the slideshow buttons when the ad has a slideshow.
+    /// The root visual of the player: the ad image with its history, home, up and zoom buttons, a
+    /// menu with the same commands, and the slideshow buttons when the ad has a slideshow.
     /// </summary>
     public partial class AdViewer : UserControl
     {
@@ -33,10 +33,10 @@ namespace WelteRio.Player.View
             Image.SetBackForthButtons(BackButton, ForthButton);
             Image.Init(ad);
 
-            HomeButton.Click += (s, e) => Image.NavigateHome();
-            UpButton.Click += (s, e) => Image.NavigateUp();
-            ZoomInButton.Click += (s, e) => Image.Zoom(AdImage.ZoomOp.ZoomIn, Utils.NotAPoint);
-            ZoomOutButton.Click += (s, e) => Image.Zoom(AdImage.ZoomOp.ZoomOut, Utils.NotAPoint);
+            // The buttons and the menu's items name their command in their Tag.
+            foreach (var button in new Button[] { HomeButton, UpButton, ZoomInButton, ZoomOutButton })
+                button.Click += (s, e) => RunCommand(s);
+            MenuButton.ItemClicked += (s, e) => RunCommand(s);
 
             _slideshow = ad.Configuration.OfType<Storyboard>().FirstOrDefault(IsSlideshow);
             if (_slideshow != null)
@@ -47,6 +47,25 @@ namespace WelteRio.Player.View
                 _vcr.Stopped += StopSlideshow;
                 PrevButton.Click += (s, e) => ShowNextSlide(-1);
                 NextButton.Click += (s, e) => ShowNextSlide(1);
+            }
+        }
+
+        private void RunCommand(object sender)
+        {
+            switch (((FrameworkElement)sender).Tag as string)
+            {
+                case "Home":
+                    Image.NavigateHome();
+                    break;
+                case "Up":
+                    Image.NavigateUp();
+                    break;
+                case "ZoomIn":
+                    Image.Zoom(AdImage.ZoomOp.ZoomIn, Utils.NotAPoint);
+                    break;
+                case "ZoomOut":
+                    Image.Zoom(AdImage.ZoomOp.ZoomOut, Utils.NotAPoint);
+                    break;
             }
         }
 
