@@ -107,7 +107,8 @@ namespace WelteRio.Player
                 {
                     var msg = e.ExceptionObject.Message + e.ExceptionObject.StackTrace;
                     msg = msg.Replace('"', '\'').Replace("\r\n", @"\n");
-                    // Reported to the page as a script error, which the host page's onError shows.
+                    // Thrown in the page as a script error of its own: with e.Handled set, the plug-in does
+                    // not call the host page's onError.
                     System.Windows.Browser.HtmlPage.Window.Eval("throw new Error(\"Unhandled Error in Silverlight Application " + msg + "\");");
                 }
                 catch
