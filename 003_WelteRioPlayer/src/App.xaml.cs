@@ -38,8 +38,8 @@ namespace WelteRio.Player
                 StreamResourceInfo sri = GetResourceStream(new Uri(DeploymentFactory.SCENE_XML_FILENAME, UriKind.Relative));
                 if (sri != null)
                 {
-                    StreamReader r = new StreamReader(sri.Stream);
-                    CreateAd(r.ReadToEnd());
+                    using (StreamReader r = new StreamReader(sri.Stream))
+                        CreateAd(r.ReadToEnd());
                     return;
                 }
             }
@@ -71,15 +71,21 @@ namespace WelteRio.Player
             StreamResourceInfo xmlStream = GetResourceStream(zipStream, resource);
             if (xmlStream != null)
             {
-                StreamReader r2 = new StreamReader(xmlStream.Stream);
-                CreateAd(r2.ReadToEnd());
+                using (StreamReader r2 = new StreamReader(xmlStream.Stream))
+                    CreateAd(r2.ReadToEnd());
             }
+            e.Result.Close();
         }
 
+        /// <summary>
+        /// A failed download is thrown on, so Application_UnhandledException reports it.
+        /// </summary>
         private void OnSceneDescriptionLoaded(object sender, DownloadStringCompletedEventArgs e)
         {
             if (e.Error == null)
                 CreateAd(e.Result);
+            else
+                throw e.Error;
         }
 
         private void CreateAd(string xaml)

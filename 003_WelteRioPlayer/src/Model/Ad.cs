@@ -39,7 +39,7 @@ namespace WelteRio.Player.Model
             if ( !xaml.Contains( VersionHeader ) )
                 throw new InvalidOperationException( "Incorrect XAML version. Expected: " + XAML_FORMAT_VERSION );
 
-            var ad = new AdScene();
+            var ad = XamlReader.Load( xaml ) as Ad;
             if ( ad != null )
             {
                 if ( initParams != null )

@@ -237,6 +237,7 @@ namespace WelteRio.Player.Platform
                 _isCancelled = true;
                 _storyboard.Stop();
                 _storyboard = null;
+                _multiScaleImage.UseSprings = true;
             }
         }
 
@@ -284,10 +285,12 @@ namespace WelteRio.Player.Platform
         }
 
         /// <summary>
-        /// When Start returns false (no pan), nothing is left in progress.
+        /// A running animation is stopped first. When Start returns false (no pan), nothing is left
+        /// in progress.
         /// </summary>
         public static void AnimateToRect(this MultiScaleImage multiScaleImage, Rect newViewportBounds)
         {
+            multiScaleImage.StopAnimation();
             _currentAnimation = new ViewportAnimation(multiScaleImage, newViewportBounds);
             if (!_currentAnimation.Start())
                 _currentAnimation = null;

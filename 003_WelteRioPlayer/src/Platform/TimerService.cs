@@ -42,7 +42,7 @@ namespace WelteRio.Player.Platform
                 // The timer is stopped and restarted so that the new interval counts from now.
                 _timer.Stop();
                 _timer.Interval = value;
-                if (_isEnabled)
+                if (_isEnabled && value != TimeSpan.Zero)
                     _timer.Start();
             }
         }

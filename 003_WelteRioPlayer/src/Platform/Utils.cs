@@ -50,7 +50,8 @@ namespace WelteRio.Player.Platform
 
         public static bool IsFinite( this Rect This )
         {
-            return !double.IsNaN( This.X ) && !double.IsNaN( This.Y ) && !double.IsNaN( This.Width ) && !double.IsNaN( This.Height );
+            return !double.IsNaN( This.X ) && !double.IsNaN( This.Y ) && !double.IsNaN( This.Width ) && !double.IsNaN( This.Height )
+                && !double.IsInfinity( This.X ) && !double.IsInfinity( This.Y ) && !double.IsInfinity( This.Width ) && !double.IsInfinity( This.Height );
         }
 
         public static bool Contains( this Rect This, Rect that )

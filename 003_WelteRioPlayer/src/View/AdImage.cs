@@ -58,9 +58,9 @@ namespace WelteRio.Player.View
 				// instance is returned each time.
 				_state.CurrentRect = CurrentRect;
 				// Example: if the control is 800 px wide and ViewportWidth is 0.5, the full image
-				// is shown 1600 px wide. The height follows from the control aspect ratio.
+				// is shown 1600 px wide. The height follows from the image aspect ratio.
 				double topLeftX = ActualWidth / _image.ViewportWidth;
-				double topLeftY = topLeftX / ControlAspectRatio;
+				double topLeftY = topLeftX / ImageAspectRatio;
 				_state.DisplayedImageSize = new Size(topLeftX, topLeftY);
 				_state.ViewportSize = RenderSize;
 				_state.VisibleRect = GetVisibleRect(true);
@@ -1299,17 +1299,22 @@ namespace WelteRio.Player.View
             MyToolTipService.Initialize(this);
 
             #region Hide the cursor when animation begins
-            // These are static events, so every template application adds handlers.
-            MultiScaleImageExtensions.BeforeStart += delegate
-            {
-                HighlightOff(false);
-            };
+            // These are static events: a handler added by an earlier template application is
+            // removed first, so each control is subscribed once.
+            MultiScaleImageExtensions.BeforeStart -= OnAnimationBeforeStart;
+            MultiScaleImageExtensions.BeforeStart += OnAnimationBeforeStart;
 			#endregion
 
 			#region Update highlight when animation ends
+			MultiScaleImageExtensions.Completed -= OnViewportChanged;
 			MultiScaleImageExtensions.Completed += OnViewportChanged;
 			#endregion
 		}
+
+        void OnAnimationBeforeStart(object sender, RoutedEventArgs e)
+        {
+            HighlightOff(false);
+        }
 
 	}
 }

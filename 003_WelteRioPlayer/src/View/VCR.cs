@@ -5,7 +5,7 @@ using System.Windows.Controls;
 namespace WelteRio.Player.View
 {
     /// <summary>
-    /// Drives a play button whose template holds four named icons. The play or stop state lives
+    /// Drives a play button whose content holds four named icons. The play or stop state lives
     /// only in those icons' opacity.
     /// </summary>
     internal sealed class VCR
@@ -17,11 +17,14 @@ namespace WelteRio.Player.View
             if (_btnPlay != null)
                 _btnPlay.Click += ButtonPlay_Click;
             _associatedControls = associatedControls;
-            // The icons are looked up by these exact names within the play button.
-            _playIcon = _btnPlay.FindName("PlayIcon") as UIElement;
-            _clickedPlayIcon = _btnPlay.FindName("ClickedPlayIcon") as UIElement;
-            _stopIcon = _btnPlay.FindName("StopIcon") as UIElement;
-            _clickedStopIcon = _btnPlay.FindName("ClickedStopIcon") as UIElement;
+            // The icons are looked up by these exact names in the play button's name scope.
+            if (_btnPlay != null)
+            {
+                _playIcon = _btnPlay.FindName("PlayIcon") as UIElement;
+                _clickedPlayIcon = _btnPlay.FindName("ClickedPlayIcon") as UIElement;
+                _stopIcon = _btnPlay.FindName("StopIcon") as UIElement;
+                _clickedStopIcon = _btnPlay.FindName("ClickedStopIcon") as UIElement;
+            }
             // Starts hidden, along with the associated controls.
             Visibility = Visibility.Collapsed;
         }

@@ -51,9 +51,11 @@ namespace WelteRio.Player.Model.Configuration
                     if (target is String) target = Ref.Resolve<object>(target as String) ?? Target;
                     var flags = BindingFlags.SetProperty | BindingFlags.Public | BindingFlags.Instance;
                     var property = target.GetType().GetProperty(Property, flags);
+                    // A property that the target does not have is skipped.
+                    if (property == null) return;
                     // Conversion only runs when the value's runtime type cannot be assigned
-                    // directly; otherwise the object is set as is.
-                    if (!property.PropertyType.IsAssignableFrom(value.GetType()))
+                    // directly; otherwise the object, or null, is set as is.
+                    if (value != null && !property.PropertyType.IsAssignableFrom(value.GetType()))
                         value = Convert.ChangeType(value, property.PropertyType, null);
                     property.SetValue(target, value, null);
                 }

@@ -11,10 +11,15 @@ namespace WelteRio.Player.Model.Configuration
                 // address, which fires the tracking hit; nothing is ever displayed.
                 var image = new System.Windows.Controls.Image { Source = new System.Windows.Media.Imaging.BitmapImage( new System.Uri( URL, System.UriKind.RelativeOrAbsolute ) ), Visibility = System.Windows.Visibility.Collapsed };
                 // The image is only added if a Panel was registered under the key "Panel";
-                // otherwise the image is simply dropped.
+                // otherwise the image is simply dropped. Once the request is answered, it is
+                // removed again.
                 var panel = Platform.Ref.Resolve<System.Windows.Controls.Panel>();
                 if ( panel != null )
+                {
+                    image.ImageOpened += delegate { panel.Children.Remove( image ); };
+                    image.ImageFailed += delegate { panel.Children.Remove( image ); };
                     panel.Children.Add( image );
+                }
             }
         }
     }

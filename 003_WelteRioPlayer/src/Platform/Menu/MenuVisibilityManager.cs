@@ -53,9 +53,9 @@ namespace WelteRio.Player.Platform.Menu
 
         internal static void RequestShowMenu(Menu menu)
         {
-            menu.Show();
-            CheckMenusVisibility();
-            _visibilityCheckRequested = true;
+            if (!_menusToShow.Contains(menu))
+                _menusToShow.Add(menu);
+            RequestVisibilityCheck();
         }
 
         internal static void CancelShowMenuRequest(Menu menu)
