@@ -199,17 +199,18 @@ namespace Stubs
             if (route == "POST questions/in" && path.Length == 5 && path[3] == "create")
             {
                 if (user == null) return new Reply { Status = 401, Body = new XElement("Error", "Sign in to post a question") };
-                return new Reply { Body = NuggetElement(AddQuestion(path[2], Field(form, "Body"), Field(form, "TagsCommaSeparated"), user)), Session = session };
+                return new Reply { Body = NuggetElement(AddQuestion(path[2], Field(form, "Body"), Field(form, "TagsCommaSeparated"), user)) };
             }
             if (route == "GET questions/in" && path.Length == 5 && path[3] == "page")
             {
                 HashSet<string> slugs = new HashSet<string>(topics.Where(t => (string)t.Attribute("Category") == path[2]).Select(t => (string)t.Element("Slug"))) { path[2] };
                 int page = Math.Max(1, int.Parse(path[4]));
-                return new Reply { Body = Nuggets(questions.Where(q => slugs.Contains(q.Category)).Skip((page - 1) * PageSize).Take(PageSize)) };
+                return new Reply { Body = Nuggets(questions.Where(q => slugs.Contains(q.Category)).OrderByDescending(q => q.Id).Skip((page - 1) * PageSize).Take(PageSize)) };
             }
-            if (route == "GET questions/tagged" && path.Length == 3)
+            if (route == "GET questions/tagged" && path.Length == 5 && path[3] == "page")
             {
-                return new Reply { Body = Nuggets(questions.Where(q => q.Tags.Contains(path[2]))) };
+                int page = Math.Max(1, int.Parse(path[4]));
+                return new Reply { Body = Nuggets(questions.Where(q => q.Tags.Contains(path[2])).OrderByDescending(q => q.Id).Skip((page - 1) * PageSize).Take(PageSize)) };
             }
             return new Reply { Status = 404, Body = new XElement("Error", "Not found") };
         }

@@ -5,6 +5,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using Stubs;
@@ -95,6 +96,16 @@ namespace BackEnd.Tests
             Assert.Equal(1, e.UserAccount.UserID);
             Assert.Equal("astronaut", e.UserAccount.Avatar);
             Assert.Equal("Scientist", e.UserAccount.CitizenType);
+
+            // A user with no avatar: the user info has an empty field between the others.
+            dynamic client = NewClient(version);
+            dynamic user = NewUser(version, Unique("plain"), false);
+            user.Avatar = "";
+            Await((object)client, "RegistrationCompleted", () => client.Register(user, "pw", "pw"));
+            e = SignIn(client, user.DisplayName, "pw");
+            Assert.True(e.Succeeded);
+            Assert.Equal("", e.UserAccount.Avatar);
+            Assert.Equal("Citizen", e.UserAccount.CitizenType);
         }
 
         [Theory, InlineData(1), InlineData(2)]
@@ -109,14 +120,14 @@ namespace BackEnd.Tests
         public void RegisterAnAdultReadsTheNewUser(int version)
         {
             dynamic client = NewClient(version);
-            string name = Unique("adult");
-            dynamic e = Await((object)client, "RegistrationCompleted", () => client.Register(NewUser(version, name, false), "pw", "pw"));
+            string name = Unique("adult") + "+1";
+            dynamic e = Await((object)client, "RegistrationCompleted", () => client.Register(NewUser(version, name, false), "p&w+1%", "p&w+1%"));
             Assert.True(e.User.UserID > 2);
             Assert.Equal(name, e.User.DisplayName);
             Assert.Equal("astronaut", e.User.Avatar);
             Assert.Equal("Citizen", e.User.CitizenType);
 
-            Assert.True(SignIn(NewClient(version), name, "pw").Succeeded);
+            Assert.True(SignIn(NewClient(version), name, "p&w+1%").Succeeded);
         }
 
         [Theory, InlineData(1), InlineData(2)]
@@ -145,9 +156,9 @@ namespace BackEnd.Tests
             dynamic client = NewClient(version);
             SignIn(client, "Phobos", "olympus");
             string tag = Unique("tag");
-            dynamic e = Await((object)client, "QuestionPosted", () => client.PostQuestion("rovers", "Is there ice under the dunes?", tag + ",ice"));
+            dynamic e = Await((object)client, "QuestionPosted", () => client.PostQuestion("rovers", "Is there ice & 1+1% dust under the dunes?", tag + ",ice"));
 
-            Assert.Equal("Is there ice under the dunes?", e.Question.Body);
+            Assert.Equal("Is there ice & 1+1% dust under the dunes?", e.Question.Body);
             Assert.Equal("rovers", e.Question.Category);
             Assert.Equal(new[] { tag, "ice" }, ((System.Collections.Generic.List<string>)e.Question.UserSpecificTags).ToArray());
             Assert.Equal("Phobos", e.Question.NuggetOriginator.DisplayName);
@@ -168,6 +179,43 @@ namespace BackEnd.Tests
             Assert.Equal(2, tagged.Nuggets.Count);
             dynamic tags = Await((object)client, "TagsDownloaded", () => client.GetTags());
             Assert.Equal(2, ((System.Collections.IEnumerable)tags.Tags).Cast<dynamic>().Single(t => t.Name == tag).Count);
+
+            // Ten questions a page: the eleventh posted with a tag lists the first on page two.
+            for (int i = 0; i < 9; i++)
+            {
+                Await((object)client, "QuestionPosted", () => client.PostQuestion("rovers", "More", tag));
+            }
+            tagged = Await((object)client, "QuestionsDownloaded", () => client.GetQuestionsForTag(tag, 2, 10));
+            Assert.Equal("First question", ((System.Collections.IEnumerable)tagged.Nuggets).Cast<dynamic>().Single().Body);
+        }
+
+        [Theory, InlineData(1), InlineData(2)]
+        public void EveryCallRaisesItsEventWhenTheSiteCannotBeReached(int version)
+        {
+            dynamic client = NewClient(version);
+            IWebProxy site = WebRequest.DefaultWebProxy;
+            TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)closed.LocalEndpoint).Port, true);
+            closed.Stop();
+            try
+            {
+                dynamic signIn = SignIn(client, "Ares", "red-planet");
+                Assert.False(signIn.Succeeded);
+                Assert.NotEmpty(signIn.ErrorMessage);
+                Assert.Equal(0, Await((object)client, "RegistrationCompleted", () => client.Register(NewUser(version, Unique("adult"), false), "pw", "pw")).User.UserID);
+                Assert.Null(Await((object)client, "QuestionPosted", () => client.PostQuestion("rovers", "Body", "ice")).Question);
+                Assert.Null(Await((object)client, "CategoriesDownloaded", () => client.GetCategories()).Categories);
+                Assert.Null(Await((object)client, "TopicsDownloaded", () => client.GetTopicsForCategory("rovers")).Topics);
+                Assert.Null(Await((object)client, "TagsDownloaded", () => client.GetTags()).Tags);
+                Assert.Null(Await((object)client, "QuestionsDownloaded", () => client.GetQuestionsForTopic("rovers", 1, 10)).Nuggets);
+                Assert.Null(Await((object)client, "QuestionsDownloaded", () => client.GetQuestionsForTag("ice", 1, 10)).Nuggets);
+                Assert.Null(Await((object)client, "UsersDownloaded", () => client.GetUsers()).Users);
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = site;
+            }
         }
 
         [Theory, InlineData(1), InlineData(2)]

@@ -132,7 +132,7 @@ namespace Microsoft.TownHall.ServiceClient
                     {
                         HttpWebRequest req = asyncResult.AsyncState as HttpWebRequest;
                         Stream requestStream = req.EndGetRequestStream(asyncResult);
-                        string formContent = string.Format("username={0}&Password={1}", username, password);
+                        string formContent = string.Format("username={0}&Password={1}", FormEncode(username), FormEncode(password));
                         byte[] bytes = Encoding.UTF8.GetBytes(formContent);
 
                         requestStream.Write(bytes, 0, bytes.Length);
@@ -159,9 +159,9 @@ namespace Microsoft.TownHall.ServiceClient
                                             int testLength = responseString.IndexOf("</UserInfo>") - testIndex;
                                             UserStatus = responseString.Substring(testIndex, testLength);
 
-                                            ThisUser.UserID = int.Parse(UserStatus.Split(new[] { "||" }, StringSplitOptions.RemoveEmptyEntries)[0]);
-                                            ThisUser.Avatar = UserStatus.Split(new[] { "||" }, StringSplitOptions.RemoveEmptyEntries)[1];
-                                            ThisUser.CitizenType = UserStatus.Split(new[] { "||" }, StringSplitOptions.RemoveEmptyEntries)[2];
+                                            ThisUser.UserID = int.Parse(UserStatus.Split(new[] { "||" }, StringSplitOptions.None)[0]);
+                                            ThisUser.Avatar = UserStatus.Split(new[] { "||" }, StringSplitOptions.None)[1];
+                                            ThisUser.CitizenType = UserStatus.Split(new[] { "||" }, StringSplitOptions.None)[2];
                                         }
                                         cookieContainer = new System.Net.CookieContainer();
                                         cookieContainer.Add(new Uri(BASE_URL), resp.Cookies);
@@ -171,17 +171,19 @@ namespace Microsoft.TownHall.ServiceClient
 
                                     }
                                 }
-                                catch (Exception)
+                                catch (Exception ex)
                                 {
-
+                                    if (SignInCompleted != null)
+                                        SignInCompleted(this, new SignInCompletedEventArgs(false, ex.Message) { UserAccount = new User() });
                                 }
                             }
                             , request);
 
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-
+                        if (SignInCompleted != null)
+                            SignInCompleted(this, new SignInCompletedEventArgs(false, ex.Message) { UserAccount = new User() });
                     }
                 }
             , request);
@@ -216,11 +218,11 @@ namespace Microsoft.TownHall.ServiceClient
                         string formContent = "";
                         if (usr.IsUnder13)
                         {
-                            formContent = string.Format("InfoAboutSelf=true&BeNice=true&NoBadWords=true&ParentEmail={0}&Email={0}&Username={1}&NewPassword={2}&ConfirmPassword={3}&PasswordQuestion=&PasswordAnswer=&PostalCode=&Zone=&avatar={4}&TermsOfUse=true&CitizenType={5}", usr.Email, usr.DisplayName, NewPassword, ConfirmPassword, usr.Avatar, usr.CitizenType);
+                            formContent = string.Format("InfoAboutSelf=true&BeNice=true&NoBadWords=true&ParentEmail={0}&Email={0}&Username={1}&NewPassword={2}&ConfirmPassword={3}&PasswordQuestion=&PasswordAnswer=&PostalCode=&Zone=&avatar={4}&TermsOfUse=true&CitizenType={5}", FormEncode(usr.Email), FormEncode(usr.DisplayName), FormEncode(NewPassword), FormEncode(ConfirmPassword), FormEncode(usr.Avatar), FormEncode(usr.CitizenType));
                         }
                         else
                         {
-                            formContent = string.Format("Email={0}&Username={1}&NewPassword={2}&ConfirmPassword={3}&PasswordQuestion=&PasswordAnswer=&PostalCode=&Zone=&avatar={4}&TermsOfUse=true&CitizenType={5}", usr.Email, usr.DisplayName, NewPassword, ConfirmPassword, usr.Avatar, usr.CitizenType);
+                            formContent = string.Format("Email={0}&Username={1}&NewPassword={2}&ConfirmPassword={3}&PasswordQuestion=&PasswordAnswer=&PostalCode=&Zone=&avatar={4}&TermsOfUse=true&CitizenType={5}", FormEncode(usr.Email), FormEncode(usr.DisplayName), FormEncode(NewPassword), FormEncode(ConfirmPassword), FormEncode(usr.Avatar), FormEncode(usr.CitizenType));
                         }
 
                         byte[] bytes = Encoding.UTF8.GetBytes(formContent);
@@ -272,7 +274,8 @@ namespace Microsoft.TownHall.ServiceClient
                                 }
                                 catch (Exception)
                                 {
-
+                                    if (RegistrationCompleted != null)
+                                        RegistrationCompleted(this, new RegistrationCompletedEventArgs(new User()));
                                 }
                             }
                             , request);
@@ -280,7 +283,8 @@ namespace Microsoft.TownHall.ServiceClient
                     }
                     catch (Exception)
                     {
-
+                        if (RegistrationCompleted != null)
+                            RegistrationCompleted(this, new RegistrationCompletedEventArgs(new User()));
                     }
                 }
             , request);
@@ -320,28 +324,36 @@ namespace Microsoft.TownHall.ServiceClient
 
         private void PostQuestionStreamCallback(IAsyncResult asynchronousResult)
         {
-            HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
-            using (Stream stream = request.EndGetRequestStream(asynchronousResult))
+            try
             {
+                HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
+                using (Stream stream = request.EndGetRequestStream(asynchronousResult))
+                {
 
 
-                string body = pendingBody;
-                string tags = pendingTags;
-                string categorySlug = pendingCategory;
+                    string body = FormEncode(pendingBody);
+                    string tags = FormEncode(pendingTags);
+                    string categorySlug = FormEncode(pendingCategory);
 
 
-                string content = string.Format(
-                    "Body={0}&TagsCommaSeparated={1}&CategorySlug={2}",
-                    body,
-                    tags,
-                    categorySlug);
+                    string content = string.Format(
+                        "Body={0}&TagsCommaSeparated={1}&CategorySlug={2}",
+                        body,
+                        tags,
+                        categorySlug);
 
-                byte[] bytes = Encoding.UTF8.GetBytes(content);
-                stream.Write(bytes, 0, bytes.Length);
+                    byte[] bytes = Encoding.UTF8.GetBytes(content);
+                    stream.Write(bytes, 0, bytes.Length);
+                }
+
+
+                request.BeginGetResponse(new AsyncCallback(PostQuestionCompleted), request);
             }
-
-
-            request.BeginGetResponse(new AsyncCallback(PostQuestionCompleted), request);
+            catch (Exception)
+            {
+                if (QuestionPosted != null)
+                    QuestionPosted(this, new QuestionPostedEventArgs(null, DateTime.UtcNow));
+            }
         }
 
         private void PostQuestionCompleted(IAsyncResult asynchronousResult)
@@ -362,7 +374,7 @@ namespace Microsoft.TownHall.ServiceClient
 
                     Nugget nugList = (Nugget)obj;
 
-                    cookieContainer = new System.Net.CookieContainer();
+                    cookieContainer = req.CookieContainer;
                     cookieContainer.Add(new Uri(BASE_URL), resp.Cookies);
 
                     if (QuestionPosted != null)
@@ -373,9 +385,8 @@ namespace Microsoft.TownHall.ServiceClient
 
             catch (Exception)
             {
-
-
-
+                if (QuestionPosted != null)
+                    QuestionPosted(this, new QuestionPostedEventArgs(null, DateTime.UtcNow));
             }
 
         }
@@ -411,6 +422,8 @@ namespace Microsoft.TownHall.ServiceClient
             {
 
                  System.Console.WriteLine(ex.Message);
+                 if (CategoriesDownloaded != null)
+                     CategoriesDownloaded(this, new CategoriesDownloadedEventArgs(null, DateTime.UtcNow));
             }
         }
 
@@ -429,19 +442,27 @@ namespace Microsoft.TownHall.ServiceClient
         }
         private void DownloadTopicListCompleted(IAsyncResult asynchronousResult)
         {
-            HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
-            HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
-
-            using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
+            try
             {
+                HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
+                HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
 
-                string xmlizedString = streamReader.ReadToEnd();
-                object obj = DeserializeTopicList(xmlizedString);
+                using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
+                {
 
-                TopicList topList = (TopicList)obj;
+                    string xmlizedString = streamReader.ReadToEnd();
+                    object obj = DeserializeTopicList(xmlizedString);
 
+                    TopicList topList = (TopicList)obj;
+
+                    if (TopicsDownloaded != null)
+                        TopicsDownloaded(this, new TopicsDownloadedEventArgs(topList, DateTime.UtcNow));
+                }
+            }
+            catch (Exception)
+            {
                 if (TopicsDownloaded != null)
-                    TopicsDownloaded(this, new TopicsDownloadedEventArgs(topList, DateTime.UtcNow));
+                    TopicsDownloaded(this, new TopicsDownloadedEventArgs(null, DateTime.UtcNow));
             }
         }
 
@@ -463,19 +484,27 @@ namespace Microsoft.TownHall.ServiceClient
 
         private void DownloadTagListCompleted(IAsyncResult asynchronousResult)
         {
-            HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
-            HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
-
-            using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
+            try
             {
+                HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
+                HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
 
-                string xmlizedString = streamReader.ReadToEnd();
-                object obj = DeserializeTagList(xmlizedString);
+                using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
+                {
 
-                TagList tagList = (TagList)obj;
+                    string xmlizedString = streamReader.ReadToEnd();
+                    object obj = DeserializeTagList(xmlizedString);
 
+                    TagList tagList = (TagList)obj;
+
+                    if (TagsDownloaded != null)
+                        TagsDownloaded(this, new TagsDownloadedEventArgs(tagList, DateTime.UtcNow));
+                }
+            }
+            catch (Exception)
+            {
                 if (TagsDownloaded != null)
-                    TagsDownloaded(this, new TagsDownloadedEventArgs(tagList, DateTime.UtcNow));
+                    TagsDownloaded(this, new TagsDownloadedEventArgs(null, DateTime.UtcNow));
             }
         }
 
@@ -499,19 +528,27 @@ namespace Microsoft.TownHall.ServiceClient
         }
         private void DownloadQuestionListCompleted(IAsyncResult asynchronousResult)
         {
-            HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
-            HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
-
-            using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
+            try
             {
+                HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
+                HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
 
-                string xmlizedString = streamReader.ReadToEnd();
-                object obj = DeserializeNuggetList(xmlizedString);
+                using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
+                {
 
-                NuggetList nugList = (NuggetList)obj;
+                    string xmlizedString = streamReader.ReadToEnd();
+                    object obj = DeserializeNuggetList(xmlizedString);
 
+                    NuggetList nugList = (NuggetList)obj;
+
+                    if (QuestionsDownloaded != null)
+                        QuestionsDownloaded(this, new QuestionsDownloadedEventArgs(nugList, DateTime.UtcNow));
+                }
+            }
+            catch (Exception)
+            {
                 if (QuestionsDownloaded != null)
-                    QuestionsDownloaded(this, new QuestionsDownloadedEventArgs(nugList, DateTime.UtcNow));
+                    QuestionsDownloaded(this, new QuestionsDownloadedEventArgs(null, DateTime.UtcNow));
             }
         }
 
@@ -525,25 +562,33 @@ namespace Microsoft.TownHall.ServiceClient
         {
             NuggetList db = new NuggetList();
 
-            string url = "http://townhall.example/questions/tagged/" + tagSlug + "/?format=xml";
+            string url = "http://townhall.example/questions/tagged/" + tagSlug + "/page/" + pageNumber.ToString() + "?format=xml";
             HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new Uri(url));
             request.BeginGetResponse(new AsyncCallback(DownloadTagQuestionListCompleted), request);
         }
         private void DownloadTagQuestionListCompleted(IAsyncResult asynchronousResult)
         {
-            HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
-            HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
-
-            using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
+            try
             {
+                HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
+                HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
 
-                string xmlizedString = streamReader.ReadToEnd();
-                object obj = DeserializeNuggetList(xmlizedString);
+                using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
+                {
 
-                NuggetList nugList = (NuggetList)obj;
+                    string xmlizedString = streamReader.ReadToEnd();
+                    object obj = DeserializeNuggetList(xmlizedString);
 
+                    NuggetList nugList = (NuggetList)obj;
+
+                    if (QuestionsDownloaded != null)
+                        QuestionsDownloaded(this, new QuestionsDownloadedEventArgs(nugList, DateTime.UtcNow));
+                }
+            }
+            catch (Exception)
+            {
                 if (QuestionsDownloaded != null)
-                    QuestionsDownloaded(this, new QuestionsDownloadedEventArgs(nugList, DateTime.UtcNow));
+                    QuestionsDownloaded(this, new QuestionsDownloadedEventArgs(null, DateTime.UtcNow));
             }
         }
 
@@ -567,19 +612,27 @@ namespace Microsoft.TownHall.ServiceClient
 
         private void DownloadUserListCompleted(IAsyncResult asynchronousResult)
         {
-            HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
-            HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
-
-            using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
+            try
             {
+                HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
+                HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
 
-                string xmlizedString = streamReader.ReadToEnd();
-                object obj = DeserializeUserList(xmlizedString);
+                using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
+                {
 
-                UserList userList = (UserList)obj;
+                    string xmlizedString = streamReader.ReadToEnd();
+                    object obj = DeserializeUserList(xmlizedString);
 
+                    UserList userList = (UserList)obj;
+
+                    if (UsersDownloaded != null)
+                        UsersDownloaded(this, new UsersDownloadedEventArgs(userList, DateTime.UtcNow));
+                }
+            }
+            catch (Exception)
+            {
                 if (UsersDownloaded != null)
-                    UsersDownloaded(this, new UsersDownloadedEventArgs(userList, DateTime.UtcNow));
+                    UsersDownloaded(this, new UsersDownloadedEventArgs(null, DateTime.UtcNow));
             }
         }
 
@@ -803,6 +856,13 @@ namespace Microsoft.TownHall.ServiceClient
             return byteArray;
         }
 
+        /// <summary>
+        /// Escapes a value for use in a form-encoded request body
+        /// </summary>
+        private static string FormEncode(string value)
+        {
+            return value == null ? "" : Uri.EscapeDataString(value);
+        }
 
         #endregion Serializers
     }

@@ -104,9 +104,9 @@ namespace Microsoft.TownHall.ServiceClient
                                     int length = result.IndexOf("</UserInfo>") - start;
                                     xmlData = result.Substring(start, length);
                                     //Here is where the Data is stored in separate user object
-                                    usr.UserID = Int32.Parse(xmlData.Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries)[0]);
-                                    usr.Avatar = xmlData.Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries)[1];
-                                    usr.CitizenType = xmlData.Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries)[2];
+                                    usr.UserID = Int32.Parse(xmlData.Split(new string[] { "||" }, StringSplitOptions.None)[0]);
+                                    usr.Avatar = xmlData.Split(new string[] { "||" }, StringSplitOptions.None)[1];
+                                    usr.CitizenType = xmlData.Split(new string[] { "||" }, StringSplitOptions.None)[2];
                                 }
                                 //Get the user cookie
                                 cookieContainer = new CookieContainer();
@@ -120,11 +120,19 @@ namespace Microsoft.TownHall.ServiceClient
                         }
                         catch (Exception ex)
                         {
+                            if (SignInCompleted != null)
+                            {
+                                SignInCompleted(this, new SignInCompletedEventArgs(false, ex.Message) { UserAccount = new User() });
+                            }
                         }
                     }, request);
                 }
                 catch (Exception ex)
                 {
+                    if (SignInCompleted != null)
+                    {
+                        SignInCompleted(this, new SignInCompletedEventArgs(false, ex.Message) { UserAccount = new User() });
+                    }
                 }
 
 
@@ -186,13 +194,21 @@ namespace Microsoft.TownHall.ServiceClient
                                 }
                             }
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
+                            if (RegistrationCompleted != null)
+                            {
+                                RegistrationCompleted(this, new RegistrationCompletedEventArgs(new User()));
+                            }
                         }
                     }, request);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
+                    if (RegistrationCompleted != null)
+                    {
+                        RegistrationCompleted(this, new RegistrationCompletedEventArgs(new User()));
+                    }
                 }
 
 
@@ -242,23 +258,33 @@ namespace Microsoft.TownHall.ServiceClient
         }
         private void PostQuestionStreamCallback(IAsyncResult asynchronousResult)
         {
-            HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
-
-            // End the operation
-            using (Stream postStream = request.EndGetRequestStream(asynchronousResult))
+            try
             {
-                string strBody = FormEncode(pendingBody);
-                string strTags = FormEncode(pendingTags);
-                string strCategory = FormEncode(pendingCategory);
+                HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
 
-                string postData = String.Format("Body={0}&TagsCommaSeparated={1}&CategorySlug={2}", strBody, strTags, strCategory);
+                // End the operation
+                using (Stream postStream = request.EndGetRequestStream(asynchronousResult))
+                {
+                    string strBody = FormEncode(pendingBody);
+                    string strTags = FormEncode(pendingTags);
+                    string strCategory = FormEncode(pendingCategory);
 
-                byte[] postBytes = Encoding.UTF8.GetBytes(postData);
-                postStream.Write(postBytes, 0, postBytes.Length);
+                    string postData = String.Format("Body={0}&TagsCommaSeparated={1}&CategorySlug={2}", strBody, strTags, strCategory);
+
+                    byte[] postBytes = Encoding.UTF8.GetBytes(postData);
+                    postStream.Write(postBytes, 0, postBytes.Length);
+                }
+
+                // Grab the response from the server
+                request.BeginGetResponse(new AsyncCallback(PostQuestionCompleted), request);
             }
-
-            // Grab the response from the server
-            request.BeginGetResponse(new AsyncCallback(PostQuestionCompleted), request);
+            catch (Exception)
+            {
+                if (QuestionPosted != null)
+                {
+                    QuestionPosted(this, new QuestionPostedEventArgs(null, DateTime.UtcNow));
+                }
+            }
         }
         private void PostQuestionCompleted(IAsyncResult asynchronousResult)
         {
@@ -271,7 +297,7 @@ namespace Microsoft.TownHall.ServiceClient
                     string result = streamReader1.ReadToEnd();
                     object o = new XmlSerializer(typeof(Nugget)).Deserialize(new StringReader(result));
                     Nugget n = (Nugget)o;
-                    cookieContainer = new CookieContainer();
+                    cookieContainer = request.CookieContainer;
                     cookieContainer.Add(new Uri(BASE_URL), response.Cookies);
                     if (QuestionPosted != null)
                     {
@@ -279,8 +305,12 @@ namespace Microsoft.TownHall.ServiceClient
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
+                if (QuestionPosted != null)
+                {
+                    QuestionPosted(this, new QuestionPostedEventArgs(null, DateTime.UtcNow));
+                }
             }
         }
         private void DownloadCategoryListCompleted(IAsyncResult asynchronousResult)
@@ -303,6 +333,10 @@ namespace Microsoft.TownHall.ServiceClient
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                if (CategoriesDownloaded != null)
+                {
+                    CategoriesDownloaded(this, new CategoriesDownloadedEventArgs(null, DateTime.UtcNow));
+                }
             }
         }
 
@@ -315,16 +349,26 @@ namespace Microsoft.TownHall.ServiceClient
 
         private void DownloadTopicListCompleted(IAsyncResult asynchronousResult)
         {
-            HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
-            HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
-            using (StreamReader streamReader1 = new StreamReader(response.GetResponseStream()))
+            try
             {
-                string result = streamReader1.ReadToEnd();
-                object o = DeserializeTopicList(result);
-                TopicList questionList = (TopicList)o;
+                HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
+                HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
+                using (StreamReader streamReader1 = new StreamReader(response.GetResponseStream()))
+                {
+                    string result = streamReader1.ReadToEnd();
+                    object o = DeserializeTopicList(result);
+                    TopicList questionList = (TopicList)o;
+                    if (TopicsDownloaded != null)
+                    {
+                        TopicsDownloaded(this, new TopicsDownloadedEventArgs(questionList, DateTime.UtcNow));
+                    }
+                }
+            }
+            catch (Exception)
+            {
                 if (TopicsDownloaded != null)
                 {
-                    TopicsDownloaded(this, new TopicsDownloadedEventArgs(questionList, DateTime.UtcNow));
+                    TopicsDownloaded(this, new TopicsDownloadedEventArgs(null, DateTime.UtcNow));
                 }
             }
         }
@@ -339,16 +383,26 @@ namespace Microsoft.TownHall.ServiceClient
 
         private void DownloadTagListCompleted(IAsyncResult asynchronousResult)
         {
-            HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
-            HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
-            using (StreamReader streamReader1 = new StreamReader(response.GetResponseStream()))
+            try
             {
-                string result = streamReader1.ReadToEnd();
-                object o = DeserializeTagList(result);
-                TagList tagList = (TagList)o;
+                HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
+                HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
+                using (StreamReader streamReader1 = new StreamReader(response.GetResponseStream()))
+                {
+                    string result = streamReader1.ReadToEnd();
+                    object o = DeserializeTagList(result);
+                    TagList tagList = (TagList)o;
+                    if (TagsDownloaded != null)
+                    {
+                        TagsDownloaded(this, new TagsDownloadedEventArgs(tagList, DateTime.UtcNow));
+                    }
+                }
+            }
+            catch (Exception)
+            {
                 if (TagsDownloaded != null)
                 {
-                    TagsDownloaded(this, new TagsDownloadedEventArgs(tagList, DateTime.UtcNow));
+                    TagsDownloaded(this, new TagsDownloadedEventArgs(null, DateTime.UtcNow));
                 }
             }
         }
@@ -363,16 +417,26 @@ namespace Microsoft.TownHall.ServiceClient
 
         private void DownloadQuestionListCompleted(IAsyncResult asynchronousResult)
         {
-            HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
-            HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
-            using (StreamReader streamReader1 = new StreamReader(response.GetResponseStream()))
+            try
             {
-                string result = streamReader1.ReadToEnd();
-                object o = DeserializeNuggetList(result);
-                NuggetList questionList = (NuggetList)o;
+                HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
+                HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
+                using (StreamReader streamReader1 = new StreamReader(response.GetResponseStream()))
+                {
+                    string result = streamReader1.ReadToEnd();
+                    object o = DeserializeNuggetList(result);
+                    NuggetList questionList = (NuggetList)o;
+                    if (QuestionsDownloaded != null)
+                    {
+                        QuestionsDownloaded(this, new QuestionsDownloadedEventArgs(questionList, DateTime.UtcNow));
+                    }
+                }
+            }
+            catch (Exception)
+            {
                 if (QuestionsDownloaded != null)
                 {
-                    QuestionsDownloaded(this, new QuestionsDownloadedEventArgs(questionList, DateTime.UtcNow));
+                    QuestionsDownloaded(this, new QuestionsDownloadedEventArgs(null, DateTime.UtcNow));
                 }
             }
         }
@@ -380,23 +444,33 @@ namespace Microsoft.TownHall.ServiceClient
         public void GetQuestionsForTag(string tagSlug, int pageNumber, int pageSize)
         {
             NuggetList ql = new NuggetList();
-            String strTestUrl = @"http://questions.example/questions/tagged/" + tagSlug + "/?format=xml";
+            String strTestUrl = @"http://questions.example/questions/tagged/" + tagSlug + "/page/" + pageNumber.ToString() + "?format=xml";
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(new Uri(strTestUrl));
             req.BeginGetResponse(new AsyncCallback(DownloadTagQuestionListCompleted), req);
         }
 
         private void DownloadTagQuestionListCompleted(IAsyncResult asynchronousResult)
         {
-            HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
-            HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
-            using (StreamReader streamReader1 = new StreamReader(response.GetResponseStream()))
+            try
             {
-                string result = streamReader1.ReadToEnd();
-                object o = DeserializeNuggetList(result);
-                NuggetList questionList = (NuggetList)o;
+                HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
+                HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
+                using (StreamReader streamReader1 = new StreamReader(response.GetResponseStream()))
+                {
+                    string result = streamReader1.ReadToEnd();
+                    object o = DeserializeNuggetList(result);
+                    NuggetList questionList = (NuggetList)o;
+                    if (QuestionsDownloaded != null)
+                    {
+                        QuestionsDownloaded(this, new QuestionsDownloadedEventArgs(questionList, DateTime.UtcNow));
+                    }
+                }
+            }
+            catch (Exception)
+            {
                 if (QuestionsDownloaded != null)
                 {
-                    QuestionsDownloaded(this, new QuestionsDownloadedEventArgs(questionList, DateTime.UtcNow));
+                    QuestionsDownloaded(this, new QuestionsDownloadedEventArgs(null, DateTime.UtcNow));
                 }
             }
         }
@@ -411,16 +485,26 @@ namespace Microsoft.TownHall.ServiceClient
 
         private void DownloadUserListCompleted(IAsyncResult asynchronousResult)
         {
-            HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
-            HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
-            using (StreamReader streamReader1 = new StreamReader(response.GetResponseStream()))
+            try
             {
-                string result = streamReader1.ReadToEnd();
-                object o = DeserializeUserList(result);
-                UserList userList = (UserList)o;
+                HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
+                HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
+                using (StreamReader streamReader1 = new StreamReader(response.GetResponseStream()))
+                {
+                    string result = streamReader1.ReadToEnd();
+                    object o = DeserializeUserList(result);
+                    UserList userList = (UserList)o;
+                    if (UsersDownloaded != null)
+                    {
+                        UsersDownloaded(this, new UsersDownloadedEventArgs(userList, DateTime.UtcNow));
+                    }
+                }
+            }
+            catch (Exception)
+            {
                 if (UsersDownloaded != null)
                 {
-                    UsersDownloaded(this, new UsersDownloadedEventArgs(userList, DateTime.UtcNow));
+                    UsersDownloaded(this, new UsersDownloadedEventArgs(null, DateTime.UtcNow));
                 }
             }
         }
