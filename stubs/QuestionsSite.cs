@@ -2,13 +2,17 @@
 // had here). A small HTTP server bound to 127.0.0.1 that keeps categories, topics, users and
 // questions in memory, seeded from questions-site.xml, and answers the site's paths in the XML the
 // clients read. The clients reach it as their HTTP proxy, so it answers by path whatever the host
-// name. Sign-in is a plain stand-in: passwords are kept as given and a session is a random cookie.
+// name; an https address reaches it as a tunnel (CONNECT) whose TLS it ends with its own self-signed
+// certificate, questions-site.pfx. Sign-in is a plain stand-in: passwords are kept as given and a
+// session is a random cookie.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Xml;
@@ -51,11 +55,13 @@ namespace Stubs
         readonly List<SiteUser> users = new List<SiteUser>();
         readonly List<Question> questions = new List<Question>();
         readonly Dictionary<string, SiteUser> sessions = new Dictionary<string, SiteUser>();
+        readonly X509Certificate2 certificate;
         TcpListener listener;
 
         public QuestionsSite(string dataFile)
         {
             XElement data = XElement.Load(dataFile);
+            certificate = new X509Certificate2(Path.ChangeExtension(dataFile, ".pfx"), "");
             categories = data.Element("Categories");
             topics = data.Element("Topics").Elements("Topic").ToList();
             foreach (XElement u in data.Element("Users").Elements("User"))
@@ -94,7 +100,9 @@ namespace Stubs
                 TcpClient client;
                 try { client = listener.AcceptTcpClient(); }
                 catch (Exception) { return; }
-                ThreadPool.QueueUserWorkItem(delegate { Serve(client); });
+                // A client that drops its connection, as one that refuses the certificate does, ends
+                // only its own exchange.
+                ThreadPool.QueueUserWorkItem(delegate { try { Serve(client); } catch (IOException) { } });
             }
         }
 
@@ -103,14 +111,19 @@ namespace Stubs
         void Serve(TcpClient client)
         {
             using (client)
-            using (NetworkStream stream = client.GetStream())
             {
+                Stream stream = client.GetStream();
                 string[] requestLine = ReadLine(stream).Split(' ');
-                Dictionary<string, string> headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-                for (string line = ReadLine(stream); line != ""; line = ReadLine(stream))
+                Dictionary<string, string> headers = ReadHeaders(stream);
+                if (requestLine[0] == "CONNECT")
                 {
-                    int colon = line.IndexOf(':');
-                    headers[line.Substring(0, colon).Trim()] = line.Substring(colon + 1).Trim();
+                    // An https address: the tunnel's TLS ends here, with the stand-in's own certificate.
+                    Write(stream, "HTTP/1.1 200 Connection established\r\n\r\n");
+                    SslStream tls = new SslStream(stream);
+                    tls.AuthenticateAsServer(certificate);
+                    stream = tls;
+                    requestLine = ReadLine(stream).Split(' ');
+                    headers = ReadHeaders(stream);
                 }
                 string value;
                 if (headers.TryGetValue("Expect", out value) && value.ToLowerInvariant() == "100-continue")
@@ -132,7 +145,7 @@ namespace Stubs
                 Reply reply;
                 lock (sync)
                 {
-                    reply = Handle(requestLine[0], url.AbsolutePath.Trim('/').Split('/'), ParseForm(Encoding.UTF8.GetString(body)), session);
+                    reply = Handle(requestLine[0], url.AbsolutePath.Trim('/').Split('/'), ParseForm(Encoding.UTF8.GetString(body)), session, stream is SslStream);
                 }
 
                 byte[] content = Encoding.UTF8.GetBytes(reply.Body.ToString(SaveOptions.DisableFormatting));
@@ -147,6 +160,17 @@ namespace Stubs
                 Write(stream, head.ToString());
                 stream.Write(content, 0, content.Length);
             }
+        }
+
+        static Dictionary<string, string> ReadHeaders(Stream stream)
+        {
+            Dictionary<string, string> headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            for (string line = ReadLine(stream); line != ""; line = ReadLine(stream))
+            {
+                int colon = line.IndexOf(':');
+                headers[line.Substring(0, colon).Trim()] = line.Substring(colon + 1).Trim();
+            }
+            return headers;
         }
 
         static string ReadLine(Stream stream)
@@ -181,12 +205,14 @@ namespace Stubs
 
         #region Site
 
-        Reply Handle(string method, string[] path, Dictionary<string, string> form, string session)
+        Reply Handle(string method, string[] path, Dictionary<string, string> form, string session, bool secure)
         {
             SiteUser user = null;
             if (session != null) sessions.TryGetValue(session, out user);
             string route = method + " " + string.Join("/", path.Take(2));
 
+            // Names and passwords are taken over https only.
+            if (path[0] == "account" && !secure) return new Reply { Status = 403, Body = new XElement("Error", "Use https") };
             if (route == "GET categories/all") return new Reply { Body = categories };
             if (route == "POST account/authenticate") return SignIn(Field(form, "username"), Field(form, "Password"));
             if (route == "POST account/register-adult" || route == "POST account/register-child") return Register(form, path[1] == "register-child");

@@ -5,8 +5,10 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using Stubs;
 using Xunit;
@@ -15,7 +17,8 @@ namespace BackEnd.Tests
 {
     /// <summary>
     /// Both versions of THServiceClient against the stand-in site, which the test starts on a free
-    /// loopback port and sets as the default HTTP proxy, as http_proxy does for a program.
+    /// loopback port and sets as the default HTTP proxy, as http_proxy does for a program. The site
+    /// takes names and passwords over https only.
     /// </summary>
     public class QuestionsSiteClientTests
     {
@@ -23,8 +26,12 @@ namespace BackEnd.Tests
 
         static int StartSite()
         {
-            int port = new QuestionsSite(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "questions-site.xml")).Start(0);
+            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "questions-site.xml");
+            int port = new QuestionsSite(data).Start(0);
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port, true);
+            // Sign-in and registration go over https; the test trusts the stand-in's own certificate.
+            string site = new X509Certificate2(Path.ChangeExtension(data, ".pfx"), "").GetCertHashString();
+            ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, errors) => errors == SslPolicyErrors.None || certificate.GetCertHashString() == site;
             return port;
         }
 

@@ -117,7 +117,7 @@ namespace Microsoft.TownHall.ServiceClient
         {
 
             string uriString = string.Format("{0}/account/authenticate?format=xml", BASE_URL);
-            UriBuilder builder = new UriBuilder(uriString);
+            UriBuilder builder = new UriBuilder(uriString) { Scheme = Uri.UriSchemeHttps, Port = -1 };
             Uri address = builder.Uri;
 
             HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(address);
@@ -200,7 +200,7 @@ namespace Microsoft.TownHall.ServiceClient
 
             string Type = usr.IsUnder13 ? "child" : "adult";
             string uriString = string.Format("{0}/account/register-{1}/post?format=xml", BASE_URL, Type);
-            UriBuilder builder = new UriBuilder(uriString);
+            UriBuilder builder = new UriBuilder(uriString) { Scheme = Uri.UriSchemeHttps, Port = -1 };
             Uri address = builder.Uri;
 
             HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(address);

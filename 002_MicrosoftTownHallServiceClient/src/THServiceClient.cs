@@ -69,7 +69,7 @@ namespace Microsoft.TownHall.ServiceClient
         public void Login(string username, string password)
         {
             string strUrl = String.Format("{0}/account/authenticate?format=xml", BASE_URL);
-            UriBuilder url = new UriBuilder(strUrl);
+            UriBuilder url = new UriBuilder(strUrl) { Scheme = Uri.UriSchemeHttps, Port = -1 };
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url.Uri);
             request.CookieContainer = new CookieContainer();
             request.Method = "POST";
@@ -144,7 +144,7 @@ namespace Microsoft.TownHall.ServiceClient
             //The API has separate register calls for children and adults
             string userOrChild = usr.IsUnder13 ? "child" : "adult";
             string strUrl = String.Format("{0}/account/register-{1}/post?format=xml", BASE_URL, userOrChild);
-            UriBuilder url = new UriBuilder(strUrl);
+            UriBuilder url = new UriBuilder(strUrl) { Scheme = Uri.UriSchemeHttps, Port = -1 };
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url.Uri);
             request.CookieContainer = new CookieContainer();
             request.Method = "POST";
