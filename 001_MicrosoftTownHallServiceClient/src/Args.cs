@@ -10,8 +10,8 @@ namespace Microsoft.TownHall.ServiceClient
         public bool Succeeded { get; set; }
         public string ErrorMessage { get; set; }
         /// <summary>
-        /// Left unset by the constructor, so it stays null until a caller assigns it, including
-        /// after a failed sign-in.
+        /// Left unset by the constructor, so it stays null until a caller assigns it; the client
+        /// assigns a blank User when sign-in fails.
         /// </summary>
         public User UserAccount { get; set; }
 
