@@ -95,8 +95,8 @@ namespace WelteRio.Player
                 return ;
                         
             var ad = Ad.FromXaml(xaml, _initParams);
-            //set deem zoom source
-            ad.MsiData.Source = DeploymentFactory.Manager.GetDeemZoomFileUri();
+            //set deep zoom source
+            ad.MsiData.Source = DeploymentFactory.Manager.GetDeepZoomFileUri();
 
             this.RootVisual = ad.Viewer;
             ad.Viewer.Init(ad);

@@ -117,7 +117,7 @@ namespace WelteRio.Player.Model
 
         public abstract MultiScaleTileSource GetTileSource(MsiData msiData);
 
-        public Uri GetDeemZoomFileUri()
+        public Uri GetDeepZoomFileUri()
         {
             return GetDataFileUri(_dzcFileName);
         }

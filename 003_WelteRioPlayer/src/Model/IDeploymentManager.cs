@@ -17,7 +17,7 @@ namespace WelteRio.Player.Model
         /// <summary>
         /// Returns URI to the deep zoom file defined in this manager.
         /// </summary>
-        Uri GetDeemZoomFileUri();
+        Uri GetDeepZoomFileUri();
 
         /// <summary>
         /// Returns a source of zoomable images 
