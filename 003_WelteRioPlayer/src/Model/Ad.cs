@@ -48,9 +48,9 @@ namespace WelteRio.Player.Model
                     // that action's URL. Other keys are ignored.
                     foreach ( var item in initParams )
                     {
-                        var urlActionKey = Ref.Resolve<Cfg.URLReportingAction>(item.Key);
-                        if( urlActionKey != null )
-                            urlActionKey.URL = item.Value;
+                        var urlAction = Ref.Resolve<Cfg.URLReportingAction>(item.Key);
+                        if( urlAction != null )
+                            urlAction.URL = item.Value;
                     }
                 }
                 // Runs after the URLs are injected, so initialisation sees the configured

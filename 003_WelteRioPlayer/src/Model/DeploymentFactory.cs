@@ -54,9 +54,9 @@ namespace WelteRio.Player.Model
             if (initParams.TryGetValue(INIT_PARAM_DEPLOYMENT, out deployment))
                 scheme = SchemeFromString(deployment);
 
-            string msiNode;
+            string dzcFileName;
             // A null name makes the manager keep its default "dzc_output.xml".
-            initParams.TryGetValue(INIT_PARAM_DZC_FILENAME, out msiNode);
+            initParams.TryGetValue(INIT_PARAM_DZC_FILENAME, out dzcFileName);
 
             string adFolder;
             initParams.TryGetValue(INIT_PARAM_AD_NAME, out adFolder);
@@ -69,10 +69,10 @@ namespace WelteRio.Player.Model
             switch (scheme)
             {
                 case DeploymentScheme.Normal:
-                    _manager = new NormalDeploymentManager(msiNode);
+                    _manager = new NormalDeploymentManager(dzcFileName);
                     break;
                 case DeploymentScheme.Atlas:
-                    _manager = new AtlasDeploymentManager(msiNode);
+                    _manager = new AtlasDeploymentManager(dzcFileName);
                     break;
                 // Enum.Parse accepts numeric text, so a value like "7" parses to an undefined
                 // scheme and ends up here.

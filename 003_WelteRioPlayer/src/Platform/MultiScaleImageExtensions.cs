@@ -153,12 +153,12 @@ namespace WelteRio.Player.Platform
 
                 // A single spline key frame eases Progress from 0 to 1 over the whole duration,
                 // starting slow and ending slow.
-                var ok = new SplineDoubleKeyFrame();
-                ok.KeySpline.ControlPoint1 = new Point(0.4, 0);
-                ok.KeySpline.ControlPoint2 = new Point(0.8, 1);
-                ok.Value = 1.0;
-                ok.KeyTime = KeyTime.FromTimeSpan(duration);
-                animation.KeyFrames.Add(ok);
+                var keyFrame = new SplineDoubleKeyFrame();
+                keyFrame.KeySpline.ControlPoint1 = new Point(0.4, 0);
+                keyFrame.KeySpline.ControlPoint2 = new Point(0.8, 1);
+                keyFrame.Value = 1.0;
+                keyFrame.KeyTime = KeyTime.FromTimeSpan(duration);
+                animation.KeyFrames.Add(keyFrame);
 
                 Storyboard.SetTarget(animation, this);
 

@@ -59,9 +59,9 @@ namespace WelteRio.Player.View
 				_state.CurrentRect = CurrentRect;
 				// Example: if the control is 800 px wide and ViewportWidth is 0.5, the full image
 				// is shown 1600 px wide. The height follows from the image aspect ratio.
-				double topLeftX = ActualWidth / _image.ViewportWidth;
-				double topLeftY = topLeftX / ImageAspectRatio;
-				_state.DisplayedImageSize = new Size(topLeftX, topLeftY);
+				double displayedWidth = ActualWidth / _image.ViewportWidth;
+				double displayedHeight = displayedWidth / ImageAspectRatio;
+				_state.DisplayedImageSize = new Size(displayedWidth, displayedHeight);
 				_state.ViewportSize = RenderSize;
 				_state.VisibleRect = GetVisibleRect(true);
 				return _state;
@@ -168,7 +168,7 @@ namespace WelteRio.Player.View
         /// <summary>
         /// Gets the width/height values according to which the control is displayed
         /// </summary>
-        double ControlAspectRatio { get { return ((FrameworkElement)_image).ActualWidth / ((FrameworkElement)_image).ActualHeight; } }
+        double ControlAspectRatio { get { return _image.ActualWidth / _image.ActualHeight; } }
         #endregion
 
         #region Zoom
@@ -632,16 +632,16 @@ namespace WelteRio.Player.View
 					continue;
 				#endregion
 
-				Rect interesectRect = visibleRect;
-				interesectRect.Intersect(item.BBox);
+				Rect intersectRect = visibleRect;
+				intersectRect.Intersect(item.BBox);
 
 				#region avoid big/slightly big items
 				// Items covering most of the view, or larger than the view and mostly on screen,
 				// are skipped, since navigating to them would barely move.
-				bool containsVisibleRect = Utils.ContainsMoreThan(interesectRect, 0.8, visibleRect);
+				bool containsVisibleRect = Utils.ContainsMoreThan(intersectRect, 0.8, visibleRect);
 				bool isSlightlyBiggerThanVisibleRect = ((item.BBox.Width > visibleRect.Width ||
 						item.BBox.Height > visibleRect.Height) &&
-					Utils.ContainsMoreThan(interesectRect, 0.5, item.BBox));
+					Utils.ContainsMoreThan(intersectRect, 0.5, item.BBox));
 				if (!(containsVisibleRect || isSlightlyBiggerThanVisibleRect))
 				{
 					#region We like the item (it's not big)
