@@ -62,21 +62,21 @@ namespace Microsoft.TownHall.ServiceClient
         /// </summary>
         public  MoreItemList GetMoreItems()
         {
-            MoreItemList db = new MoreItemList();
-            MoreItem dbTest1 = new MoreItem("images\\icons\\Users.png", "Users", "");
-            MoreItem dbTest2 = new MoreItem("images\\icons\\tags.png", "Tags", "");
-            MoreItem dbTest3 = new MoreItem("images\\icons\\help.png", "Help", "");
-            MoreItem dbTest4 = new MoreItem("images\\icons\\terms.png", "Terms", "");
-            MoreItem dbTest5 = new MoreItem("images\\icons\\share.png", "Share This App", "");
+            MoreItemList menuOptions = new MoreItemList();
+            MoreItem usrs = new MoreItem("images\\icons\\Users.png", "Users", "");
+            MoreItem tags = new MoreItem("images\\icons\\tags.png", "Tags", "");
+            MoreItem help = new MoreItem("images\\icons\\help.png", "Help", "");
+            MoreItem terms = new MoreItem("images\\icons\\terms.png", "Terms", "");
+            MoreItem share = new MoreItem("images\\icons\\share.png", "Share This App", "");
 
 
-            db.Add(dbTest1);
-            db.Add(dbTest2);
-            db.Add(dbTest3);
-            db.Add(dbTest4);
-            db.Add(dbTest5);
+            menuOptions.Add(usrs);
+            menuOptions.Add(tags);
+            menuOptions.Add(help);
+            menuOptions.Add(terms);
+            menuOptions.Add(share);
 
-            return (db);
+            return (menuOptions);
         }
         #endregion
 
@@ -89,9 +89,7 @@ namespace Microsoft.TownHall.ServiceClient
         /// </summary>
         public void GetCategories()
         {
-            CategoryList db = new CategoryList();
-
-            string url = "http://townhall.example/categories/all?format=xml";
+            string url = BASE_URL + "/categories/all?format=xml";
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(url));
             request.BeginGetResponse(new AsyncCallback(DownloadCategoryListCompleted), request);
         }
@@ -151,17 +149,17 @@ namespace Microsoft.TownHall.ServiceClient
                                         string responseString = streamReader.ReadToEnd();
                                         bool success = responseString.ToLower().Contains("<success>true</success>");
 
-                                        string UserStatus = "";
+                                        string userInfo = "";
                                         User ThisUser = new User();
                                         if (responseString.Contains("UserInfo"))
                                         {
-                                            int testIndex = responseString.IndexOf("<UserInfo>") + 10;
-                                            int testLength = responseString.IndexOf("</UserInfo>") - testIndex;
-                                            UserStatus = responseString.Substring(testIndex, testLength);
+                                            int start = responseString.IndexOf("<UserInfo>") + 10;
+                                            int length = responseString.IndexOf("</UserInfo>") - start;
+                                            userInfo = responseString.Substring(start, length);
 
-                                            ThisUser.UserID = int.Parse(UserStatus.Split(new[] { "||" }, StringSplitOptions.None)[0]);
-                                            ThisUser.Avatar = UserStatus.Split(new[] { "||" }, StringSplitOptions.None)[1];
-                                            ThisUser.CitizenType = UserStatus.Split(new[] { "||" }, StringSplitOptions.None)[2];
+                                            ThisUser.UserID = int.Parse(userInfo.Split(new[] { "||" }, StringSplitOptions.None)[0]);
+                                            ThisUser.Avatar = userInfo.Split(new[] { "||" }, StringSplitOptions.None)[1];
+                                            ThisUser.CitizenType = userInfo.Split(new[] { "||" }, StringSplitOptions.None)[2];
                                         }
                                         cookieContainer = new System.Net.CookieContainer();
                                         cookieContainer.Add(new Uri(BASE_URL), resp.Cookies);
@@ -245,21 +243,21 @@ namespace Microsoft.TownHall.ServiceClient
                                         User ThisUser = new User();
                                         if (responseString.Contains("UserID"))
                                         {
-                                            int testIndex = responseString.IndexOf("<UserID>") + 8;
-                                            int testLength = responseString.IndexOf("</UserID>") - testIndex;
-                                            ThisUser.UserID = int.Parse(responseString.Substring(testIndex, testLength));
+                                            int start = responseString.IndexOf("<UserID>") + 8;
+                                            int length = responseString.IndexOf("</UserID>") - start;
+                                            ThisUser.UserID = int.Parse(responseString.Substring(start, length));
 
-                                            testIndex = responseString.IndexOf("<Avatar>") + 8;
-                                            testLength = responseString.IndexOf("</Avatar>") - testIndex;
-                                            ThisUser.Avatar = responseString.Substring(testIndex, testLength);
+                                            start = responseString.IndexOf("<Avatar>") + 8;
+                                            length = responseString.IndexOf("</Avatar>") - start;
+                                            ThisUser.Avatar = responseString.Substring(start, length);
 
-                                            testIndex = responseString.IndexOf("<CitizenType>") + 13;
-                                            testLength = responseString.IndexOf("</CitizenType>") - testIndex;
-                                            ThisUser.CitizenType = responseString.Substring(testIndex, testLength);
+                                            start = responseString.IndexOf("<CitizenType>") + 13;
+                                            length = responseString.IndexOf("</CitizenType>") - start;
+                                            ThisUser.CitizenType = responseString.Substring(start, length);
 
-                                            testIndex = responseString.IndexOf("<DisplayName>") + 13;
-                                            testLength = responseString.IndexOf("</DisplayName>") - testIndex;
-                                            ThisUser.DisplayName = responseString.Substring(testIndex, testLength);
+                                            start = responseString.IndexOf("<DisplayName>") + 13;
+                                            length = responseString.IndexOf("</DisplayName>") - start;
+                                            ThisUser.DisplayName = responseString.Substring(start, length);
 
 
 
@@ -370,15 +368,13 @@ namespace Microsoft.TownHall.ServiceClient
 
                     string xmlizedString = streamReader.ReadToEnd();
 
-                    object obj = new XmlSerializer(typeof(Nugget)).Deserialize(new StringReader(xmlizedString));
-
-                    Nugget nugList = (Nugget)obj;
+                    Nugget question = (Nugget)new XmlSerializer(typeof(Nugget)).Deserialize(new StringReader(xmlizedString));
 
                     cookieContainer = req.CookieContainer;
                     cookieContainer.Add(new Uri(BASE_URL), resp.Cookies);
 
                     if (QuestionPosted != null)
-                        QuestionPosted(this, new QuestionPostedEventArgs(nugList, DateTime.UtcNow));
+                        QuestionPosted(this, new QuestionPostedEventArgs(question, DateTime.UtcNow));
 
                   }
                 }
@@ -410,9 +406,7 @@ namespace Microsoft.TownHall.ServiceClient
                 {
 
                     string xmlizedString = streamReader.ReadToEnd();
-                    object obj = DeserializeCategoryList(xmlizedString);
-
-                    CategoryList catList = (CategoryList)obj;
+                    CategoryList catList = DeserializeCategoryList(xmlizedString);
 
                     if (CategoriesDownloaded != null)
                         CategoriesDownloaded(this, new CategoriesDownloadedEventArgs(catList, DateTime.UtcNow));
@@ -436,7 +430,7 @@ namespace Microsoft.TownHall.ServiceClient
         /// <param name="categorySlug"></param>
         public void GetTopicsForCategory(string categorySlug)
         {
-            string url = "http://townhall.example/topics/in/"+categorySlug+"?format=xml";
+            string url = BASE_URL + "/topics/in/"+categorySlug+"?format=xml";
             HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new Uri(url));
             request.BeginGetResponse(new AsyncCallback(DownloadTopicListCompleted), request);
         }
@@ -451,9 +445,7 @@ namespace Microsoft.TownHall.ServiceClient
                 {
 
                     string xmlizedString = streamReader.ReadToEnd();
-                    object obj = DeserializeTopicList(xmlizedString);
-
-                    TopicList topList = (TopicList)obj;
+                    TopicList topList = DeserializeTopicList(xmlizedString);
 
                     if (TopicsDownloaded != null)
                         TopicsDownloaded(this, new TopicsDownloadedEventArgs(topList, DateTime.UtcNow));
@@ -475,9 +467,7 @@ namespace Microsoft.TownHall.ServiceClient
         /// </summary>
         public  void GetTags()
         {
-            CategoryList db = new CategoryList();
-
-            string url = "http://townhall.example/tags/top/?format=xml";
+            string url = BASE_URL + "/tags/top/?format=xml";
             HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new Uri(url));
             request.BeginGetResponse(new AsyncCallback(DownloadTagListCompleted), request);
         }
@@ -493,9 +483,7 @@ namespace Microsoft.TownHall.ServiceClient
                 {
 
                     string xmlizedString = streamReader.ReadToEnd();
-                    object obj = DeserializeTagList(xmlizedString);
-
-                    TagList tagList = (TagList)obj;
+                    TagList tagList = DeserializeTagList(xmlizedString);
 
                     if (TagsDownloaded != null)
                         TagsDownloaded(this, new TagsDownloadedEventArgs(tagList, DateTime.UtcNow));
@@ -520,9 +508,7 @@ namespace Microsoft.TownHall.ServiceClient
         /// <param name="pageSize"></param>
         public  void GetQuestionsForTopic(string topicSlug, int pageNumber, int pageSize)
         {
-            NuggetList db = new NuggetList();
-
-            string url = "http://townhall.example/questions/in/" + topicSlug + "/page/" + pageNumber.ToString() + "?format=xml";
+            string url = BASE_URL + "/questions/in/" + topicSlug + "/page/" + pageNumber.ToString() + "?format=xml";
             HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new Uri(url));
             request.BeginGetResponse(new AsyncCallback(DownloadQuestionListCompleted), request);
         }
@@ -537,9 +523,7 @@ namespace Microsoft.TownHall.ServiceClient
                 {
 
                     string xmlizedString = streamReader.ReadToEnd();
-                    object obj = DeserializeNuggetList(xmlizedString);
-
-                    NuggetList nugList = (NuggetList)obj;
+                    NuggetList nugList = DeserializeNuggetList(xmlizedString);
 
                     if (QuestionsDownloaded != null)
                         QuestionsDownloaded(this, new QuestionsDownloadedEventArgs(nugList, DateTime.UtcNow));
@@ -560,9 +544,7 @@ namespace Microsoft.TownHall.ServiceClient
         /// <param name="pageSize"></param>
         public void GetQuestionsForTag(string tagSlug, int pageNumber, int pageSize)
         {
-            NuggetList db = new NuggetList();
-
-            string url = "http://townhall.example/questions/tagged/" + tagSlug + "/page/" + pageNumber.ToString() + "?format=xml";
+            string url = BASE_URL + "/questions/tagged/" + tagSlug + "/page/" + pageNumber.ToString() + "?format=xml";
             HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new Uri(url));
             request.BeginGetResponse(new AsyncCallback(DownloadTagQuestionListCompleted), request);
         }
@@ -577,9 +559,7 @@ namespace Microsoft.TownHall.ServiceClient
                 {
 
                     string xmlizedString = streamReader.ReadToEnd();
-                    object obj = DeserializeNuggetList(xmlizedString);
-
-                    NuggetList nugList = (NuggetList)obj;
+                    NuggetList nugList = DeserializeNuggetList(xmlizedString);
 
                     if (QuestionsDownloaded != null)
                         QuestionsDownloaded(this, new QuestionsDownloadedEventArgs(nugList, DateTime.UtcNow));
@@ -603,9 +583,7 @@ namespace Microsoft.TownHall.ServiceClient
         /// </summary>
         public void GetUsers()
         {
-            CategoryList db = new CategoryList();
-
-            string url = "http://townhall.example/users/?format=xml";
+            string url = BASE_URL + "/users/?format=xml";
             HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new Uri(url));
             request.BeginGetResponse(new AsyncCallback(DownloadUserListCompleted), request);
         }
@@ -621,9 +599,7 @@ namespace Microsoft.TownHall.ServiceClient
                 {
 
                     string xmlizedString = streamReader.ReadToEnd();
-                    object obj = DeserializeUserList(xmlizedString);
-
-                    UserList userList = (UserList)obj;
+                    UserList userList = DeserializeUserList(xmlizedString);
 
                     if (UsersDownloaded != null)
                         UsersDownloaded(this, new UsersDownloadedEventArgs(userList, DateTime.UtcNow));
@@ -661,17 +637,8 @@ namespace Microsoft.TownHall.ServiceClient
                 //Memory stream for Xml Deserialization
                 MemoryStream memoryStream = new MemoryStream(byteStr);
 
-
-                XmlWriterSettings settings = new XmlWriterSettings();
-                settings.Encoding = Encoding.UTF8;
-
-                //Create xmWriter using XmlWriterSettings
-                XmlWriter xmlWriter = XmlWriter.Create(memoryStream, settings);
-
                 //Deserialize from memory stream
-                object obj = xs.Deserialize(memoryStream);
-
-                return (CategoryList)obj;
+                return (CategoryList)xs.Deserialize(memoryStream);
             }
             catch (Exception genEx)
             {
@@ -692,17 +659,8 @@ namespace Microsoft.TownHall.ServiceClient
                 //Memory stream for Xml Deserialization
                 MemoryStream memoryStream = new MemoryStream(byteStr);
 
-
-                XmlWriterSettings settings = new XmlWriterSettings();
-                settings.Encoding = Encoding.UTF8;
-
-                //Create xmWriter using XmlWriterSettings
-                XmlWriter xmlWriter = XmlWriter.Create(memoryStream, settings);
-
                 //Deserialize from memory stream
-                object obj = xs.Deserialize(memoryStream);
-
-                return (TopicList)obj;
+                return (TopicList)xs.Deserialize(memoryStream);
             }
             catch (Exception genEx)
             {
@@ -724,17 +682,8 @@ namespace Microsoft.TownHall.ServiceClient
                 //Memory stream for Xml Deserialization
                 MemoryStream memoryStream = new MemoryStream(byteStr);
 
-
-                XmlWriterSettings settings = new XmlWriterSettings();
-                settings.Encoding = Encoding.UTF8;
-
-                //Create xmWriter using XmlWriterSettings
-                XmlWriter xmlWriter = XmlWriter.Create(memoryStream, settings);
-
                 //Deserialize from memory stream
-                object obj = xs.Deserialize(memoryStream);
-
-                return (TagList)obj;
+                return (TagList)xs.Deserialize(memoryStream);
             }
             catch (Exception genEx)
             {
@@ -755,17 +704,8 @@ namespace Microsoft.TownHall.ServiceClient
                 //Memory stream for Xml Deserialization
                 MemoryStream memoryStream = new MemoryStream(byteStr);
 
-
-                XmlWriterSettings settings = new XmlWriterSettings();
-                settings.Encoding = Encoding.UTF8;
-
-                //Create xmWriter using XmlWriterSettings
-                XmlWriter xmlWriter = XmlWriter.Create(memoryStream, settings);
-
                 //Deserialize from memory stream
-                object obj = xs.Deserialize(memoryStream);
-
-                return (NuggetList)obj;
+                return (NuggetList)xs.Deserialize(memoryStream);
             }
             catch (Exception genEx)
             {
@@ -785,17 +725,8 @@ namespace Microsoft.TownHall.ServiceClient
                 //Memory stream for Xml Deserialization
                 MemoryStream memoryStream = new MemoryStream(byteStr);
 
-
-                XmlWriterSettings settings = new XmlWriterSettings();
-                settings.Encoding = Encoding.UTF8;
-
-                //Create xmWriter using XmlWriterSettings
-                XmlWriter xmlWriter = XmlWriter.Create(memoryStream, settings);
-
                 //Deserialize from memory stream
-                object obj = xs.Deserialize(memoryStream);
-
-                return (UserList)obj;
+                return (UserList)xs.Deserialize(memoryStream);
             }
             catch (Exception genEx)
             {
@@ -816,17 +747,8 @@ namespace Microsoft.TownHall.ServiceClient
                 //Memory stream for Xml Deserialization
                 MemoryStream memoryStream = new MemoryStream(byteStr);
 
-
-                XmlWriterSettings settings = new XmlWriterSettings();
-                settings.Encoding = Encoding.UTF8;
-
-                //Create xmWriter using XmlWriterSettings
-                XmlWriter xmlWriter = XmlWriter.Create(memoryStream, settings);
-
                 //Deserialize from memory stream
-                object obj = xs.Deserialize(memoryStream);
-
-                return (User)obj;
+                return (User)xs.Deserialize(memoryStream);
             }
             catch (Exception genEx)
             {
