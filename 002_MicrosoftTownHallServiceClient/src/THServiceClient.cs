@@ -60,9 +60,8 @@ namespace Microsoft.TownHall.ServiceClient
         #region Methods
         public void GetCategories()
         {
-            CategoryList cl = new CategoryList();
-            String strTestUrl = @"http://questions.example/categories/all?format=xml";
-            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(new Uri(strTestUrl));
+            String strUrl = BASE_URL + "/categories/all?format=xml";
+            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(new Uri(strUrl));
             req.BeginGetResponse(new AsyncCallback(DownloadCategoryListCompleted), req);
         }
 
@@ -295,13 +294,12 @@ namespace Microsoft.TownHall.ServiceClient
                 using (StreamReader streamReader1 = new StreamReader(response.GetResponseStream()))
                 {
                     string result = streamReader1.ReadToEnd();
-                    object o = new XmlSerializer(typeof(Nugget)).Deserialize(new StringReader(result));
-                    Nugget n = (Nugget)o;
+                    Nugget question = (Nugget)new XmlSerializer(typeof(Nugget)).Deserialize(new StringReader(result));
                     cookieContainer = request.CookieContainer;
                     cookieContainer.Add(new Uri(BASE_URL), response.Cookies);
                     if (QuestionPosted != null)
                     {
-                        QuestionPosted(this, new QuestionPostedEventArgs(n, DateTime.UtcNow));
+                        QuestionPosted(this, new QuestionPostedEventArgs(question, DateTime.UtcNow));
                     }
                 }
             }
@@ -322,8 +320,7 @@ namespace Microsoft.TownHall.ServiceClient
                 using (StreamReader streamReader1 = new StreamReader(response.GetResponseStream()))
                 {
                     string result = streamReader1.ReadToEnd();
-                    object o = DeserializeCategoryList(result);
-                    CategoryList catList = (CategoryList)o;
+                    CategoryList catList = DeserializeCategoryList(result);
                     if (CategoriesDownloaded != null)
                     {
                         CategoriesDownloaded(this, new CategoriesDownloadedEventArgs(catList, DateTime.UtcNow));
@@ -342,7 +339,7 @@ namespace Microsoft.TownHall.ServiceClient
 
         public void GetTopicsForCategory(string categorySlug)
         {
-            string url = "http://questions.example/topics/in/" + categorySlug + "?format=xml";
+            string url = BASE_URL + "/topics/in/" + categorySlug + "?format=xml";
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(url));
             request.BeginGetResponse(new AsyncCallback(DownloadTopicListCompleted), request);
         }
@@ -356,11 +353,10 @@ namespace Microsoft.TownHall.ServiceClient
                 using (StreamReader streamReader1 = new StreamReader(response.GetResponseStream()))
                 {
                     string result = streamReader1.ReadToEnd();
-                    object o = DeserializeTopicList(result);
-                    TopicList questionList = (TopicList)o;
+                    TopicList topicList = DeserializeTopicList(result);
                     if (TopicsDownloaded != null)
                     {
-                        TopicsDownloaded(this, new TopicsDownloadedEventArgs(questionList, DateTime.UtcNow));
+                        TopicsDownloaded(this, new TopicsDownloadedEventArgs(topicList, DateTime.UtcNow));
                     }
                 }
             }
@@ -375,9 +371,8 @@ namespace Microsoft.TownHall.ServiceClient
 
         public void GetTags()
         {
-            CategoryList cl = new CategoryList();
-            String strTestUrl = @"http://questions.example/tags/top/?format=xml";
-            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(new Uri(strTestUrl));
+            String strUrl = BASE_URL + "/tags/top/?format=xml";
+            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(new Uri(strUrl));
             req.BeginGetResponse(new AsyncCallback(DownloadTagListCompleted), req);
         }
 
@@ -390,8 +385,7 @@ namespace Microsoft.TownHall.ServiceClient
                 using (StreamReader streamReader1 = new StreamReader(response.GetResponseStream()))
                 {
                     string result = streamReader1.ReadToEnd();
-                    object o = DeserializeTagList(result);
-                    TagList tagList = (TagList)o;
+                    TagList tagList = DeserializeTagList(result);
                     if (TagsDownloaded != null)
                     {
                         TagsDownloaded(this, new TagsDownloadedEventArgs(tagList, DateTime.UtcNow));
@@ -409,9 +403,8 @@ namespace Microsoft.TownHall.ServiceClient
 
         public void GetQuestionsForTopic(string topicSlug, int pageNumber, int pageSize)
         {
-            NuggetList ql = new NuggetList();
-            String strTestUrl = @"http://questions.example/questions/in/" + topicSlug + "/page/" + pageNumber.ToString() + "?format=xml";
-            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(new Uri(strTestUrl));
+            String strUrl = BASE_URL + "/questions/in/" + topicSlug + "/page/" + pageNumber.ToString() + "?format=xml";
+            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(new Uri(strUrl));
             req.BeginGetResponse(new AsyncCallback(DownloadQuestionListCompleted), req);
         }
 
@@ -424,8 +417,7 @@ namespace Microsoft.TownHall.ServiceClient
                 using (StreamReader streamReader1 = new StreamReader(response.GetResponseStream()))
                 {
                     string result = streamReader1.ReadToEnd();
-                    object o = DeserializeNuggetList(result);
-                    NuggetList questionList = (NuggetList)o;
+                    NuggetList questionList = DeserializeNuggetList(result);
                     if (QuestionsDownloaded != null)
                     {
                         QuestionsDownloaded(this, new QuestionsDownloadedEventArgs(questionList, DateTime.UtcNow));
@@ -443,9 +435,8 @@ namespace Microsoft.TownHall.ServiceClient
 
         public void GetQuestionsForTag(string tagSlug, int pageNumber, int pageSize)
         {
-            NuggetList ql = new NuggetList();
-            String strTestUrl = @"http://questions.example/questions/tagged/" + tagSlug + "/page/" + pageNumber.ToString() + "?format=xml";
-            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(new Uri(strTestUrl));
+            String strUrl = BASE_URL + "/questions/tagged/" + tagSlug + "/page/" + pageNumber.ToString() + "?format=xml";
+            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(new Uri(strUrl));
             req.BeginGetResponse(new AsyncCallback(DownloadTagQuestionListCompleted), req);
         }
 
@@ -458,8 +449,7 @@ namespace Microsoft.TownHall.ServiceClient
                 using (StreamReader streamReader1 = new StreamReader(response.GetResponseStream()))
                 {
                     string result = streamReader1.ReadToEnd();
-                    object o = DeserializeNuggetList(result);
-                    NuggetList questionList = (NuggetList)o;
+                    NuggetList questionList = DeserializeNuggetList(result);
                     if (QuestionsDownloaded != null)
                     {
                         QuestionsDownloaded(this, new QuestionsDownloadedEventArgs(questionList, DateTime.UtcNow));
@@ -477,9 +467,8 @@ namespace Microsoft.TownHall.ServiceClient
 
         public void GetUsers()
         {
-            CategoryList cl = new CategoryList();
-            String strTestUrl = @"http://questions.example/users/?format=xml";
-            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(new Uri(strTestUrl));
+            String strUrl = BASE_URL + "/users/?format=xml";
+            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(new Uri(strUrl));
             req.BeginGetResponse(new AsyncCallback(DownloadUserListCompleted), req);
         }
 
@@ -492,8 +481,7 @@ namespace Microsoft.TownHall.ServiceClient
                 using (StreamReader streamReader1 = new StreamReader(response.GetResponseStream()))
                 {
                     string result = streamReader1.ReadToEnd();
-                    object o = DeserializeUserList(result);
-                    UserList userList = (UserList)o;
+                    UserList userList = DeserializeUserList(result);
                     if (UsersDownloaded != null)
                     {
                         UsersDownloaded(this, new UsersDownloadedEventArgs(userList, DateTime.UtcNow));
@@ -515,9 +503,6 @@ namespace Microsoft.TownHall.ServiceClient
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(CategoryList));
                 System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(StringToUTF8ByteArray(pXmlizedString));
-                System.Xml.XmlWriterSettings xmlWriterSettings = new System.Xml.XmlWriterSettings();
-                xmlWriterSettings.Encoding = Encoding.UTF8;
-                System.Xml.XmlWriter xmlTextWriter = System.Xml.XmlWriter.Create(memoryStream, xmlWriterSettings);
 
                 return (CategoryList)serializer.Deserialize(memoryStream);
             }
@@ -534,9 +519,6 @@ namespace Microsoft.TownHall.ServiceClient
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(TopicList));
                 System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(StringToUTF8ByteArray(pXmlizedString));
-                System.Xml.XmlWriterSettings xmlWriterSettings = new System.Xml.XmlWriterSettings();
-                xmlWriterSettings.Encoding = Encoding.UTF8;
-                System.Xml.XmlWriter xmlTextWriter = System.Xml.XmlWriter.Create(memoryStream, xmlWriterSettings);
 
                 return (TopicList)serializer.Deserialize(memoryStream);
             }
@@ -549,9 +531,6 @@ namespace Microsoft.TownHall.ServiceClient
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(TagList));
                 System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(StringToUTF8ByteArray(pXmlizedString));
-                System.Xml.XmlWriterSettings xmlWriterSettings = new System.Xml.XmlWriterSettings();
-                xmlWriterSettings.Encoding = Encoding.UTF8;
-                System.Xml.XmlWriter xmlTextWriter = System.Xml.XmlWriter.Create(memoryStream, xmlWriterSettings);
 
                 return (TagList)serializer.Deserialize(memoryStream);
             }
@@ -568,9 +547,6 @@ namespace Microsoft.TownHall.ServiceClient
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(NuggetList));
                 System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(StringToUTF8ByteArray(pXmlizedString));
-                System.Xml.XmlWriterSettings xmlWriterSettings = new System.Xml.XmlWriterSettings();
-                xmlWriterSettings.Encoding = Encoding.UTF8;
-                System.Xml.XmlWriter xmlTextWriter = System.Xml.XmlWriter.Create(memoryStream, xmlWriterSettings);
 
                 return (NuggetList)serializer.Deserialize(memoryStream);
             }
@@ -587,9 +563,6 @@ namespace Microsoft.TownHall.ServiceClient
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(UserList));
                 System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(StringToUTF8ByteArray(pXmlizedString));
-                System.Xml.XmlWriterSettings xmlWriterSettings = new System.Xml.XmlWriterSettings();
-                xmlWriterSettings.Encoding = Encoding.UTF8;
-                System.Xml.XmlWriter xmlTextWriter = System.Xml.XmlWriter.Create(memoryStream, xmlWriterSettings);
 
                 return (UserList)serializer.Deserialize(memoryStream);
             }
@@ -605,9 +578,6 @@ namespace Microsoft.TownHall.ServiceClient
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(User));
                 System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(StringToUTF8ByteArray(pXmlizedString));
-                System.Xml.XmlWriterSettings xmlWriterSettings = new System.Xml.XmlWriterSettings();
-                xmlWriterSettings.Encoding = Encoding.UTF8;
-                System.Xml.XmlWriter xmlTextWriter = System.Xml.XmlWriter.Create(memoryStream, xmlWriterSettings);
 
                 return (User)serializer.Deserialize(memoryStream);
             }
