@@ -28,12 +28,12 @@ namespace Microsoft.TownHall.ServiceClient
   /// <summary>
   /// Defines the delegate to be implemented to react to the download of Tags. 
   /// </summary>
-  public delegate void TagsDownloadedEventHandler(object send, TagsDownloadedEventArgs e);
+  public delegate void TagsDownloadedEventHandler(object sender, TagsDownloadedEventArgs e);
 
   /// <summary>
   /// Defines the delegate to be implemented to react to the download of Users. 
   /// </summary>
-  public delegate void UsersDownloadedEventHandler(object send, UsersDownloadedEventArgs e);
+  public delegate void UsersDownloadedEventHandler(object sender, UsersDownloadedEventArgs e);
 
   /// <summary>
   /// Defines the delegate to be implemented to react to the download of Questions. 

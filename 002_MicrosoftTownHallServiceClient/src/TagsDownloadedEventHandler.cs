@@ -6,5 +6,5 @@ namespace Microsoft.TownHall.ServiceClient
     /// <summary>
     /// Callback raised once tags are downloaded; the first parameter is the sender.
     /// </summary>
-    public delegate void TagsDownloadedEventHandler(object send, TagsDownloadedEventArgs e);
+    public delegate void TagsDownloadedEventHandler(object sender, TagsDownloadedEventArgs e);
 }

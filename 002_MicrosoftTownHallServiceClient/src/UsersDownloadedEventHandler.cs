@@ -6,5 +6,5 @@ namespace Microsoft.TownHall.ServiceClient
     /// <summary>
     /// Callback raised once users are downloaded; the first parameter is the sender.
     /// </summary>
-    public delegate void UsersDownloadedEventHandler(object send, UsersDownloadedEventArgs e);
+    public delegate void UsersDownloadedEventHandler(object sender, UsersDownloadedEventArgs e);
 }
