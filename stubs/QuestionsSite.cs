@@ -113,52 +113,56 @@ namespace Stubs
             using (client)
             {
                 Stream stream = client.GetStream();
-                string[] requestLine = ReadLine(stream).Split(' ');
-                Dictionary<string, string> headers = ReadHeaders(stream);
-                if (requestLine[0] == "CONNECT")
+                // The connection stays open for the client's next request, until the client closes it.
+                for (string line = ReadLine(stream); line != ""; line = ReadLine(stream))
                 {
-                    // An https address: the tunnel's TLS ends here, with the stand-in's own certificate.
-                    Write(stream, "HTTP/1.1 200 Connection established\r\n\r\n");
-                    SslStream tls = new SslStream(stream);
-                    tls.AuthenticateAsServer(certificate);
-                    stream = tls;
-                    requestLine = ReadLine(stream).Split(' ');
-                    headers = ReadHeaders(stream);
-                }
-                string value;
-                if (headers.TryGetValue("Expect", out value) && value.ToLowerInvariant() == "100-continue")
-                {
-                    Write(stream, "HTTP/1.1 100 Continue\r\n\r\n");
-                }
-                byte[] body = new byte[headers.TryGetValue("Content-Length", out value) ? int.Parse(value) : 0];
-                for (int read = 0; read < body.Length; )
-                {
-                    read += stream.Read(body, read, body.Length - read);
-                }
-                string session = null;
-                if (headers.TryGetValue("Cookie", out value))
-                {
-                    session = value.Split(';').Select(c => c.Trim()).Where(c => c.StartsWith(SessionCookie + "=")).Select(c => c.Substring(SessionCookie.Length + 1)).FirstOrDefault();
-                }
+                    string[] requestLine = line.Split(' ');
+                    Dictionary<string, string> headers = ReadHeaders(stream);
+                    if (requestLine[0] == "CONNECT")
+                    {
+                        // An https address: the tunnel's TLS ends here, with the stand-in's own certificate.
+                        Write(stream, "HTTP/1.1 200 Connection established\r\n\r\n");
+                        SslStream tls = new SslStream(stream);
+                        tls.AuthenticateAsServer(certificate);
+                        stream = tls;
+                        requestLine = ReadLine(stream).Split(' ');
+                        headers = ReadHeaders(stream);
+                    }
+                    string value;
+                    if (headers.TryGetValue("Expect", out value) && value.ToLowerInvariant() == "100-continue")
+                    {
+                        Write(stream, "HTTP/1.1 100 Continue\r\n\r\n");
+                    }
+                    byte[] body = new byte[headers.TryGetValue("Content-Length", out value) ? int.Parse(value) : 0];
+                    for (int read = 0; read < body.Length; )
+                    {
+                        read += stream.Read(body, read, body.Length - read);
+                    }
+                    string session = null;
+                    if (headers.TryGetValue("Cookie", out value))
+                    {
+                        session = value.Split(';').Select(c => c.Trim()).Where(c => c.StartsWith(SessionCookie + "=")).Select(c => c.Substring(SessionCookie.Length + 1)).FirstOrDefault();
+                    }
 
-                Uri url = new Uri(new Uri("http://site/"), requestLine[1]);
-                Reply reply;
-                lock (sync)
-                {
-                    reply = Handle(requestLine[0], url.AbsolutePath.Trim('/').Split('/'), ParseForm(Encoding.UTF8.GetString(body)), session, stream is SslStream);
-                }
+                    Uri url = new Uri(new Uri("http://site/"), requestLine[1]);
+                    Reply reply;
+                    lock (sync)
+                    {
+                        reply = Handle(requestLine[0], url.AbsolutePath.Trim('/').Split('/'), ParseForm(Encoding.UTF8.GetString(body)), session, stream is SslStream);
+                    }
 
-                byte[] content = Encoding.UTF8.GetBytes(reply.Body.ToString(SaveOptions.DisableFormatting));
-                StringBuilder head = new StringBuilder();
-                head.AppendFormat("HTTP/1.1 {0} {1}\r\n", reply.Status, reply.Status == 200 ? "OK" : "Error");
-                head.Append("Content-Type: text/xml; charset=utf-8\r\n");
-                if (reply.Session != null)
-                {
-                    head.AppendFormat("Set-Cookie: {0}={1}; path=/\r\n", SessionCookie, reply.Session);
+                    byte[] content = Encoding.UTF8.GetBytes(reply.Body.ToString(SaveOptions.DisableFormatting));
+                    StringBuilder head = new StringBuilder();
+                    head.AppendFormat("HTTP/1.1 {0} {1}\r\n", reply.Status, reply.Status == 200 ? "OK" : "Error");
+                    head.Append("Content-Type: text/xml; charset=utf-8\r\n");
+                    if (reply.Session != null)
+                    {
+                        head.AppendFormat("Set-Cookie: {0}={1}; path=/\r\n", SessionCookie, reply.Session);
+                    }
+                    head.AppendFormat("Content-Length: {0}\r\n\r\n", content.Length);
+                    Write(stream, head.ToString());
+                    stream.Write(content, 0, content.Length);
                 }
-                head.AppendFormat("Content-Length: {0}\r\nConnection: close\r\n\r\n", content.Length);
-                Write(stream, head.ToString());
-                stream.Write(content, 0, content.Length);
             }
         }
 
